@@ -391,9 +391,9 @@ namespace DXSearch
                 AppUserId = sortingUserId,
                 Position = newPosition
             };
-            var res = rec.DBInsert();
+            rec.DBInsert();
             allPositions.Add(rec);
-            return res;
+            return newPosition;
         }
 
         internal static int DeletePositions(int filterId)

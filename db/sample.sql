@@ -1,0 +1,14 @@
+-- A small sample data set for trying the program.
+INSERT INTO AppUsers VALUES (1, 'root');
+INSERT INTO AppUsers VALUES (2, 'user');
+INSERT INTO MatClasses VALUES (1, 'P1', 'Steel'), (2, 'M1', 'Stainless steel'), (3, 'N1', 'Aluminium');
+INSERT INTO Tools (Nr, Name, Descript, ClassNr, DMC, Da, Ds, CLength, Length, CRadius, p, g) VALUES
+  (12, 'D10 drill', 'Twist drill 10 mm', 1, 10, 10, 10, 43, 89, 0, 0, 0),
+  (42, 'F16 end mill', 'End mill 16 mm, 4 teeth', 2, 16, 16, 16, 32, 92, 0.5, 4, 0),
+  (77, 'T08 tap', 'Tap M8', 3, 8, 8, 6.2, 20, 90, 0, 1.25, 0);
+INSERT INTO ToolLists VALUES (7, 'Housing', 'Tools for the housing'), (8, 'Shaft', 'Tools for the shaft');
+INSERT INTO Machines VALUES (3, 'DMU 50', 'Five-axis machining centre'), (4, 'CTX 310', 'Lathe');
+INSERT INTO ToolDuplos VALUES (501, 42, 1, 'First copy', NULL, NULL), (502, 42, 2, 'Second copy', NULL, NULL), (503, 12, 1, 'Only copy', NULL, NULL);
+INSERT INTO Parts VALUES (1001, 'Holder HSK63', 'Shrink-fit holder'), (1002, 'Cutter F16', 'Solid carbide end mill');
+INSERT INTO ToolParts VALUES (42, 1001, 1, 1), (42, 1002, 1, 1);
+INSERT INTO CutData VALUES (1, 42, NULL, 1, 180, 0.08, 8, 4, NULL), (2, 42, NULL, 3, 600, 0.12, 10, 8, NULL);

@@ -1,0 +1,18 @@
+namespace GalviDex.Base
+{
+    public static class StringExtensions
+    {
+        /// <summary>
+        /// Removes one leading occurrence of prefix, if the text starts with it.
+        /// </summary>
+        public static string TrimStart(this string text, string prefix)
+        {
+            return text.StartsWith(prefix) ? text.Substring(prefix.Length) : text;
+        }
+
+        public static string ToCsv(this string[] values)
+        {
+            return string.Join(",", values);
+        }
+    }
+}

@@ -1,0 +1,133 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Mono.Data.Sqlite;
+
+namespace GalviDex.Base
+{
+    /// <summary>
+    /// Access to the tool database. The database is an SQLite file, reached through Mono's own
+    /// ADO.NET provider; each call opens its own connection, so calls may come from any thread.
+    /// Values always travel as parameters.
+    /// </summary>
+    public class WTDataProvider
+    {
+        /// <summary>
+        /// The provider the application opened; the same object as WTApplication.WTDP.
+        /// </summary>
+        public static WTDataProvider WTDP { get; set; }
+
+        public static WTDataProvider GetDefaultInstance()
+        {
+            return WTDP;
+        }
+
+        public string DatabaseFile { get; }
+
+        public WTDataProvider(string databaseFile)
+        {
+            DatabaseFile = databaseFile;
+        }
+
+        private SqliteConnection Open()
+        {
+            var connection = new SqliteConnection($"Data Source={DatabaseFile};Version=3;FailIfMissing=True;");
+            connection.Open();
+            return connection;
+        }
+
+        private static readonly Regex TopClause = new Regex(@"^\s*SELECT\s+TOP\s+(\d+)\s+", RegexOptions.IgnoreCase);
+
+        /// <summary>
+        /// The given SQL speaks SQL Server's "SELECT TOP n"; SQLite says "LIMIT n" at the end.
+        /// </summary>
+        private static string ToSqlite(string sql)
+        {
+            var top = TopClause.Match(sql);
+            if (!top.Success)
+                return sql;
+            return "SELECT " + sql.Substring(top.Length).TrimEnd().TrimEnd(';') + " LIMIT " + top.Groups[1].Value;
+        }
+
+        private static SqliteCommand CreateCommand(SqliteConnection connection, string sql, string[] paramNames, object[] values)
+        {
+            var command = connection.CreateCommand();
+            command.CommandText = ToSqlite(sql);
+            for (int i = 0; values != null && i < values.Length; i++)
+            {
+                var parameter = command.CreateParameter();
+                if (paramNames != null)
+                    parameter.ParameterName = paramNames[i];
+                parameter.Value = values[i] ?? DBNull.Value;
+                command.Parameters.Add(parameter);
+            }
+            return command;
+        }
+
+        public DataTable FillDataTable(string sql)
+        {
+            return FillDataTable(sql, null, null);
+        }
+
+        public DataTable FillDataTable(string sql, string[] paramNames, object[] values)
+        {
+            using (var connection = Open())
+            using (var command = CreateCommand(connection, sql, paramNames, values))
+            using (var reader = command.ExecuteReader())
+            {
+                var table = new DataTable();
+                table.Load(reader);
+                return table;
+            }
+        }
+
+        /// <summary>
+        /// Values are bound in order to the query's unnamed (?) parameters.
+        /// </summary>
+        public DataTable OpenDataTable(string sql, object[] values)
+        {
+            return FillDataTable(sql, null, values);
+        }
+
+        public object ExecuteScalar(string sql, string[] paramNames = null, object[] values = null)
+        {
+            using (var connection = Open())
+            using (var command = CreateCommand(connection, sql, paramNames, values))
+                return command.ExecuteScalar();
+        }
+
+        /// <summary>
+        /// The first column of the first row converted to T, or defaultValue when there is no
+        /// row or the value is NULL.
+        /// </summary>
+        public T GetScalar<T>(string sql, string[] paramNames, object[] values, T defaultValue)
+        {
+            var value = ExecuteScalar(sql, paramNames, values);
+            if (value == null || value is DBNull)
+                return defaultValue;
+            return (T)Convert.ChangeType(value, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
+        }
+
+        public bool ScalarExists(string sql, string[] paramNames = null, object[] values = null)
+        {
+            var value = ExecuteScalar(sql, paramNames, values);
+            return value != null && !(value is DBNull);
+        }
+
+        public int ExecuteNonQuery(string sql, string[] paramNames = null, object[] values = null)
+        {
+            using (var connection = Open())
+            using (var command = CreateCommand(connection, sql, paramNames, values))
+                return command.ExecuteNonQuery();
+        }
+    }
+
+    public static class DataTableExtensions
+    {
+        public static bool IsEmpty(this DataTable table)
+        {
+            return table == null || table.Rows.Count == 0;
+        }
+    }
+}
