@@ -1,6 +1,7 @@
 -- Tool database schema in its plainest SQLite form: the tables and columns the program's queries,
 -- bindings and entity attributes use.
 CREATE TABLE AppUsers (Nr INTEGER PRIMARY KEY, UserName TEXT NOT NULL);
+CREATE TABLE LangTexts (App TEXT NOT NULL, Obj TEXT NOT NULL, Name TEXT NOT NULL, Text TEXT NOT NULL, PRIMARY KEY (App, Obj, Name));
 CREATE TABLE MatClasses (Nr INTEGER PRIMARY KEY, DMC TEXT, Name TEXT);
 CREATE TABLE Tools (
   Nr INTEGER PRIMARY KEY, Name TEXT, Descript TEXT, ClassNr INTEGER, RCState INTEGER DEFAULT 0,
