@@ -1,7 +1,10 @@
 -- A small sample data set for trying the program.
 INSERT INTO AppUsers VALUES (1, 'root');
 INSERT INTO AppUsers VALUES (2, 'user');
-INSERT INTO MatClasses VALUES (1, 'P1', 'Steel'), (2, 'M1', 'Stainless steel'), (3, 'N1', 'Aluminium');
+INSERT INTO MatClasses (Nr, DMC, Name, Description) VALUES (1, 'P1', 'Steel', 'Steel'), (2, 'M1', 'Stainless steel', 'Stainless steel'), (3, 'N1', 'Aluminium', 'Aluminium');
+INSERT INTO Materials VALUES (1, '1.0503', 'C45', 'Annealed'), (2, '3.3547', 'AlMg4,5Mn', NULL);
+INSERT INTO CoolentTypes VALUES (1, 'Emulsion'), (2, 'Air');
+INSERT INTO TypesOfCut VALUES (1, 'Roughing'), (2, 'Finishing');
 INSERT INTO Tools (Nr, Name, Descript, ClassNr, DMC, Da, Ds, CLength, Length, CRadius, p, g) VALUES
   (12, 'D10 drill', 'Twist drill 10 mm', 1, 10, 10, 10, 43, 89, 0, 0, 0),
   (42, 'F16 end mill', 'End mill 16 mm, 4 teeth', 2, 16, 16, 16, 32, 92, 0.5, 4, 0),
@@ -11,4 +14,5 @@ INSERT INTO Machines VALUES (3, 'DMU 50', 'Five-axis machining centre'), (4, 'CT
 INSERT INTO ToolDuplos VALUES (501, 42, 1, 'First copy', NULL, NULL), (502, 42, 2, 'Second copy', NULL, NULL), (503, 12, 1, 'Only copy', NULL, NULL);
 INSERT INTO Parts VALUES (1001, 'Holder HSK63', 'Shrink-fit holder'), (1002, 'Cutter F16', 'Solid carbide end mill');
 INSERT INTO ToolParts VALUES (42, 1001, 1, 1), (42, 1002, 1, 1);
-INSERT INTO CutData VALUES (1, 42, NULL, 1, 180, 0.08, 8, 4, NULL), (2, 42, NULL, 3, 600, 0.12, 10, 8, NULL);
+INSERT INTO CutData (ID, ToolNr, PartId, MatClassNr, Vc, fz, ap, ae, DM, Teeth, S, F, CoolentType, TypeOfCut) VALUES
+  (1, 42, NULL, 1, 180, 0.08, 8, 4, 16, 4, 3581, 1145.92, 1, 1), (2, 42, NULL, 3, 600, 0.12, 10, 8, 16, 4, 11937, 5729.76, 2, 1);

@@ -14,5 +14,13 @@ namespace GalviDex.Base
         {
             return string.Join(",", values);
         }
+
+        /// <summary>
+        /// The first length characters, or the whole text when it is shorter; null stays null.
+        /// </summary>
+        public static string Left(this string text, int length)
+        {
+            return text == null || text.Length <= length ? text : text.Substring(0, length);
+        }
     }
 }

@@ -41,6 +41,9 @@ namespace GalviDex.Base
                         if (field != null)
                             mapping.Fields.Add(new KeyValuePair<string, PropertyInfo>(field.DBFieldName ?? property.Name, property));
                     }
+                    // A key property named by KeyName (and not by a DBField attribute) maps to the key column.
+                    if (table.KeyName != null)
+                        mapping.Fields.Insert(0, new KeyValuePair<string, PropertyInfo>(mapping.KeyColumns[0], type.GetProperty(table.KeyName)));
                     Mappings[type] = mapping;
                 }
                 return mapping;
@@ -48,6 +51,21 @@ namespace GalviDex.Base
         }
 
         private Mapping Map => MappingOf(GetType());
+
+        /// <summary>
+        /// The table and key this entity is stored in.
+        /// </summary>
+        public DBMetaData DBMeta => new DBMetaData(Map.Table, Map.KeyColumns);
+
+        /// <summary>
+        /// The value written to the column of a mapped property (see DBFieldAttribute.ToDBValue).
+        /// </summary>
+        internal object DBValueOf(KeyValuePair<string, PropertyInfo> field)
+        {
+            var value = field.Value.GetValue(this);
+            var attribute = field.Value.GetCustomAttribute<DBFieldAttribute>();
+            return attribute == null || value == null ? value : attribute.ToDBValue(value);
+        }
 
         private static string Column(string name) => name.Trim('[', ']');
 
@@ -87,7 +105,7 @@ namespace GalviDex.Base
             var columns = Map.Fields.Select(f => Column(f.Key)).ToArray();
             return WTDP.ExecuteNonQuery(
                 $"INSERT INTO [{Map.Table}] ({string.Join(", ", columns.Select(c => $"[{c}]"))}) VALUES ({string.Join(", ", columns.Select(c => "@" + c))})",
-                columns.Select(c => "@" + c).ToArray(), Map.Fields.Select(f => f.Value.GetValue(this)).ToArray());
+                columns.Select(c => "@" + c).ToArray(), Map.Fields.Select(DBValueOf).ToArray());
         }
 
         public virtual int DBUpdate()
@@ -96,12 +114,27 @@ namespace GalviDex.Base
             return WTDP.ExecuteNonQuery(
                 $"UPDATE [{Map.Table}] SET {string.Join(", ", fields.Select(f => $"[{Column(f.Key)}] = @{Column(f.Key)}"))} WHERE {KeyCondition}",
                 fields.Select(f => "@" + Column(f.Key)).Concat(KeyNames).ToArray(),
-                fields.Select(f => f.Value.GetValue(this)).Concat(KeyValues).ToArray());
+                fields.Select(DBValueOf).Concat(KeyValues).ToArray());
         }
 
         public virtual int DBDelete()
         {
             return WTDP.ExecuteNonQuery($"DELETE FROM [{Map.Table}] WHERE {KeyCondition}", KeyNames, KeyValues);
+        }
+    }
+
+    /// <summary>
+    /// The table an entity is stored in and its key columns.
+    /// </summary>
+    public class DBMetaData
+    {
+        public string TableName { get; }
+        public string[] KeyFieldNames { get; }
+
+        public DBMetaData(string tableName, string[] keyFieldNames)
+        {
+            TableName = tableName;
+            KeyFieldNames = keyFieldNames;
         }
     }
 

@@ -121,6 +121,41 @@ namespace GalviDex.Base
             using (var command = CreateCommand(connection, sql, paramNames, values))
                 return command.ExecuteNonQuery();
         }
+
+        /// <summary>
+        /// Runs an INSERT and gives the key the database numbered the new row with.
+        /// </summary>
+        public int ExecuteInsert(string sql, string[] paramNames, object[] values, out long newKey)
+        {
+            using (var connection = Open())
+            using (var command = CreateCommand(connection, sql, paramNames, values))
+            {
+                int rows = command.ExecuteNonQuery();
+                using (var lastId = CreateCommand(connection, "SELECT last_insert_rowid()", null, null))
+                    newKey = Convert.ToInt64(lastId.ExecuteScalar());
+                return rows;
+            }
+        }
+
+        /// <summary>
+        /// The row's value in the column converted to T; NULL gives default(T).
+        /// </summary>
+        public static T GetFieldValue<T>(DataRow dr, string fieldName)
+        {
+            var value = GetFieldValue(dr, fieldName);
+            if (value == null)
+                return default(T);
+            return (T)Convert.ChangeType(value, Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T));
+        }
+
+        /// <summary>
+        /// The row's value in the column, null for NULL.
+        /// </summary>
+        public static object GetFieldValue(DataRow dr, string fieldName)
+        {
+            var value = dr[fieldName];
+            return value is DBNull ? null : value;
+        }
     }
 
     public static class DataTableExtensions
@@ -128,6 +163,14 @@ namespace GalviDex.Base
         public static bool IsEmpty(this DataTable table)
         {
             return table == null || table.Rows.Count == 0;
+        }
+
+        /// <summary>
+        /// The first row's value in the column converted to T (see WTDataProvider.GetFieldValue).
+        /// </summary>
+        public static T FValue<T>(this DataTable table, string fieldName)
+        {
+            return WTDataProvider.GetFieldValue<T>(table.Rows[0], fieldName);
         }
     }
 }
