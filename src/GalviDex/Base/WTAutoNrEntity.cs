@@ -116,7 +116,7 @@ namespace GalviDex.Base
         /// <summary>
         /// Replaces the content with the parent's rows, in key order.
         /// </summary>
-        public ForeignEntitiesList<T> LoadData()
+        public virtual ForeignEntitiesList<T> LoadData()
         {
             Clear();
             using (var table = SelectRows())

@@ -239,10 +239,12 @@ namespace GalviDex.Platform.WTEntities
 
         public string MatNorm1 {
             // An empty name falls back to the field "StNr".
-            get => Material?.GetFieldOrPropertyValueByName(MatNorm1Name).ToString() ?? "";
+            // Mended: a material whose field is NULL threw in the getter (?.ToString()), and the
+            // setter read a member of the text instead of setting the material's field.
+            get => Material?.GetFieldOrPropertyValueByName(MatNorm1Name)?.ToString() ?? "";
             set {
                 if (null != Material) {
-                    Reflection.GetFieldOrPropertyValueByName(value, MatNorm1Name);
+                    Material.SetFieldOrPropertyValueByName(MatNorm1Name, value);
                 }
             }
         }
@@ -357,9 +359,10 @@ namespace GalviDex.Platform.WTEntities
                     , "MaterialNr", "MatClassNr", "CoolentType", "TypeOfCut" };
 
         public bool IsEq(CutData other) {
-            // Uses exact Equals on floats, so values that differ only by rounding are not equal. A
-            // null MaterialNr on this side throws.
-            return eqPropNames.All(n => Reflection.GetPropertyValue(this, n).Equals(Reflection.GetPropertyValue(other, n)));
+            // Uses exact Equals on floats, so values that differ only by rounding are not equal.
+            // Mended: a null MaterialNr on this side threw (GenerateToolsCutData over a tool's record
+            // without material); the static Equals compares nulls too.
+            return eqPropNames.All(n => Equals(Reflection.GetPropertyValue(this, n), Reflection.GetPropertyValue(other, n)));
         }
 
         /// <summary>
@@ -467,7 +470,7 @@ namespace GalviDex.Platform.WTEntities
                     F = F * 25.4f;
                     fz = fz * 25.4f;
                     Vc = Vc / 3.28084f;
-                    L = L * 3.28084f;
+                    L = L * 25.4f; // mended: L is a length, it was scaled by the speed factor 3.28084, and the wrong way
                 }
                 else {
                     ap = ap / 25.4f;
@@ -476,7 +479,7 @@ namespace GalviDex.Platform.WTEntities
                     F = F / 25.4f;
                     fz = fz / 25.4f;
                     Vc = Vc * 3.28084f;
-                    L = L / 3.28084f;
+                    L = L / 25.4f; // mended: as above
                 }
             }
             catch (Exception e) {
