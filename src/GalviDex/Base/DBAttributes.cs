@@ -28,4 +28,8 @@ namespace GalviDex.Base
     public class DBFieldNullableIntAttribute : DBFieldAttribute { }
 
     public class DBFieldStringAttribute : DBFieldAttribute { }
+
+    public class DBFieldNullableDoubleAttribute : DBFieldAttribute { }
+
+    public class DBFieldBlobAttribute : DBFieldAttribute { }
 }

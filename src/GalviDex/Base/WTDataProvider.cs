@@ -11,7 +11,7 @@ namespace GalviDex.Base
     /// ADO.NET provider; each call opens its own connection, so calls may come from any thread.
     /// Values always travel as parameters.
     /// </summary>
-    public class WTDataProvider
+    public partial class WTDataProvider
     {
         /// <summary>
         /// The provider the application opened; the same object as WTApplication.WTDP.

@@ -57,6 +57,25 @@ namespace GalviDex.Base
             ShowErrorMessageBox(ex.Message, null);
         }
 
+        /// <summary>
+        /// Binds each format's control to its property of the entity; bindings made before are
+        /// replaced, so a panel can be bound to another entity.
+        /// </summary>
+        public static void BindControls(object entity, BindingFormat[] formats)
+        {
+            foreach (var format in formats)
+            {
+                format.Control.DataBindings.Clear();
+                format.Control.DataBindings.Add(new Binding(format.ControlProperty, entity, format.DataMember, true,
+                    format.ReadOnly ? DataSourceUpdateMode.Never : DataSourceUpdateMode.OnValidation, format.NullValue, format.FormatString, format.FormatInfo));
+                if (format.Control is TextBoxBase textBox)
+                {
+                    textBox.MaxLength = format.MaxLength;
+                    textBox.ReadOnly |= format.ReadOnly;
+                }
+            }
+        }
+
         public static DialogResult ShowInfoOKCancelMessageBox(string message)
         {
             return MessageBoxShow(message, "Information", MessageBoxButtons.OKCancel, MessageBoxIcon.Information);

@@ -567,6 +567,7 @@ namespace GalviDex.WTToolExport
             this.txtDuplicate.Name = "txtDuplicate";
             this.txtDuplicate.Size = new System.Drawing.Size(108, 20);
             this.txtDuplicate.TabIndex = 0;
+            this.txtDuplicate.EnterPressed += new System.EventHandler(this.btnDuplicates_Click);
             // 
             // btnDuplicates
             // 
