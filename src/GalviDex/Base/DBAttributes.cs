@@ -111,4 +111,8 @@ namespace GalviDex.Base
             return TimeSpan.FromSeconds(Convert.ToDouble(value));
         }
     }
+
+    public class DBFieldNullableDoubleAttribute : DBFieldAttribute { }
+
+    public class DBFieldBlobAttribute : DBFieldAttribute { }
 }

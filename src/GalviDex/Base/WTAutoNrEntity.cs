@@ -102,7 +102,7 @@ namespace GalviDex.Base
     /// </summary>
     public class ForeignEntitiesList<T> : List<T> where T : WTAutoNrEntity, new()
     {
-        public int ParentId { get; set; }
+        public int ParentId { get; }
         public string RefKeyName { get; }
 
         public ForeignEntitiesList(WTDataProvider wtdp, int parentId, string refKeyName)

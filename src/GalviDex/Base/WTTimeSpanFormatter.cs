@@ -4,14 +4,15 @@ using System.Globalization;
 namespace GalviDex.Base
 {
     /// <summary>
-    /// Durations shown and typed as a number in one unit; the format names the unit ("s" =
-    /// seconds, the only one used).
+    /// Durations shown and typed as a number of one unit; the format names the unit, and "s"
+    /// (seconds) is the only one used.
     /// </summary>
     public static class WTTimeSpanFormatter
     {
         public static string ToDisplayString(this TimeSpan timeSpan, string format)
         {
-            return ToUnits(timeSpan, format).ToString("0.###", CultureInfo.CurrentCulture);
+            CheckFormat(format);
+            return timeSpan.TotalSeconds.ToString("0.###", CultureInfo.CurrentCulture);
         }
 
         /// <summary>
@@ -19,23 +20,10 @@ namespace GalviDex.Base
         /// </summary>
         public static bool TryParse(string text, string format, out TimeSpan result)
         {
-            result = TimeSpan.Zero;
-            if (!double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out double units))
-                return false;
-            result = FromUnits(units, format);
-            return true;
-        }
-
-        private static double ToUnits(TimeSpan timeSpan, string format)
-        {
             CheckFormat(format);
-            return timeSpan.TotalSeconds;
-        }
-
-        private static TimeSpan FromUnits(double units, string format)
-        {
-            CheckFormat(format);
-            return TimeSpan.FromSeconds(units);
+            bool parsed = double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out double seconds);
+            result = parsed ? TimeSpan.FromSeconds(seconds) : TimeSpan.Zero;
+            return parsed;
         }
 
         private static void CheckFormat(string format)
