@@ -8,7 +8,7 @@ namespace WTToolExport.Tests
 {
     /// <summary>
     /// One sample database (db/schema.sql and db/sample.sql) per test run, opened as the
-    /// program's default provider; the user is AppUsers 1.
+    /// program's default provider; the user is AppUsers 1 (root).
     /// </summary>
     public static class TestDatabase
     {
@@ -20,13 +20,15 @@ namespace WTToolExport.Tests
             {
                 if (_shared == null)
                 {
-                    var file = Path.Combine(Path.GetTempPath(), $"wttoolexport-tests-{Path.GetRandomFileName()}.db");
+                    // The file the test assembly's .config names, so WTApplication.InitializeSynchronous opens it too.
+                    var db = Path.Combine(Path.GetDirectoryName(typeof(TestDatabase).Assembly.Location), "db");
+                    var file = Path.Combine(db, "tests.db");
                     Mono.Data.Sqlite.SqliteConnection.CreateFile(file);
                     _shared = new WTDataProvider(file);
-                    var db = Path.Combine(Path.GetDirectoryName(typeof(TestDatabase).Assembly.Location), "db");
                     _shared.ExecuteNonQuery(File.ReadAllText(Path.Combine(db, "schema.sql")));
                     _shared.ExecuteNonQuery(File.ReadAllText(Path.Combine(db, "sample.sql")));
                     WTApplication.WTUserId = 1;
+                    TempSettings.GetInstance().UserName = "root";
                 }
                 WTDataProvider.WTDP = _shared;
                 return _shared;

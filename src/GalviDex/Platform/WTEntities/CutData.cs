@@ -239,8 +239,6 @@ namespace GalviDex.Platform.WTEntities
 
         public string MatNorm1 {
             // An empty name falls back to the field "StNr".
-            // Mended: a material whose field is NULL threw in the getter (?.ToString()), and the
-            // setter read a member of the text instead of setting the material's field.
             get => Material?.GetFieldOrPropertyValueByName(MatNorm1Name)?.ToString() ?? "";
             set {
                 if (null != Material) {
@@ -360,8 +358,6 @@ namespace GalviDex.Platform.WTEntities
 
         public bool IsEq(CutData other) {
             // Uses exact Equals on floats, so values that differ only by rounding are not equal.
-            // Mended: a null MaterialNr on this side threw (GenerateToolsCutData over a tool's record
-            // without material); the static Equals compares nulls too.
             return eqPropNames.All(n => Equals(Reflection.GetPropertyValue(this, n), Reflection.GetPropertyValue(other, n)));
         }
 
@@ -470,7 +466,7 @@ namespace GalviDex.Platform.WTEntities
                     F = F * 25.4f;
                     fz = fz * 25.4f;
                     Vc = Vc / 3.28084f;
-                    L = L * 25.4f; // mended: L is a length, it was scaled by the speed factor 3.28084, and the wrong way
+                    L = L * 25.4f;
                 }
                 else {
                     ap = ap / 25.4f;
@@ -479,7 +475,7 @@ namespace GalviDex.Platform.WTEntities
                     F = F / 25.4f;
                     fz = fz / 25.4f;
                     Vc = Vc * 3.28084f;
-                    L = L / 25.4f; // mended: as above
+                    L = L / 25.4f;
                 }
             }
             catch (Exception e) {
