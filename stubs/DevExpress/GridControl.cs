@@ -100,28 +100,31 @@ namespace DevExpress.XtraGrid
         internal DataTable ResolveDataTable()
         {
             object src = dataSource;
-            string member = null;
             if (src is BindingSource bs)
             {
                 if (bs.List is DataView bsView) return bsView.Table;
-                src = bs.DataSource; member = bs.DataMember;
-                while (src is BindingSource inner) { member = inner.DataMember; src = inner.DataSource; }
+                if (bs.DataSource == null) return null;
+                // A list (or a design-time Type) is copied into a table whose columns are the item properties.
+                return ListToTable(bs.List, bs.GetItemProperties(null));
             }
             switch (src)
             {
                 case null: return null;
                 case DataTable t: return t;
                 case DataView v: return v.Table;
-                case DataSet ds: return string.IsNullOrEmpty(member) ? (ds.Tables.Count > 0 ? ds.Tables[0] : null) : ds.Tables[member];
-                case System.Collections.IEnumerable list: return ListToTable(list);
+                case DataSet ds: return ds.Tables.Count > 0 ? ds.Tables[0] : null;
+                case System.Collections.IEnumerable list: return ListToTable(list, null);
                 default: return null;
             }
         }
 
-        private static DataTable ListToTable(System.Collections.IEnumerable list)
+        private static DataTable ListToTable(System.Collections.IEnumerable list, PropertyDescriptorCollection props)
         {
-            PropertyDescriptorCollection props = list is ITypedList typed ? typed.GetItemProperties(null) : null;
+            if (props == null && list is ITypedList typed) props = typed.GetItemProperties(null);
             var table = new DataTable();
+            if (props != null)
+                foreach (PropertyDescriptor p in props)
+                    table.Columns.Add(p.Name, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType);
             foreach (var item in list)
             {
                 if (props == null)
@@ -130,9 +133,6 @@ namespace DevExpress.XtraGrid
                     foreach (PropertyDescriptor p in props)
                         table.Columns.Add(p.Name, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType);
                 }
-                else if (table.Columns.Count == 0)
-                    foreach (PropertyDescriptor p in props)
-                        table.Columns.Add(p.Name, Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType);
                 var row = table.NewRow();
                 foreach (PropertyDescriptor p in props) row[p.Name] = p.GetValue(item) ?? DBNull.Value;
                 table.Rows.Add(row);
