@@ -20,7 +20,7 @@ namespace DevExpress.XtraGrid.Controls
         public FindControl(ColumnView view, object properties)
         {
             View = view;
-            findLayoutControl = new LayoutControl { Dock = DockStyle.Fill, Padding = new Padding(4, 3, 4, 3) };
+            findLayoutControl = new LayoutControl { Padding = new Padding(4, 3, 4, 3) };
             findText = new TextBox { Name = "teFind", Width = 200 };
             var findButton = new Button { Name = "btFind", Text = "Find", Width = 60, Height = findText.Height + 2 };
             var clearButton = new Button { Name = "btClear", Text = "Clear", Width = 60, Height = findText.Height + 2 };
@@ -66,6 +66,7 @@ namespace DevExpress.XtraGrid.Controls
             base.OnLayout(e);
             int h = findLayoutControl.PreferredLayoutHeight + findLayoutControl.Padding.Vertical;
             if (Height != h) Height = h;
+            findLayoutControl.SetBounds(0, 0, ClientSize.Width, h);
         }
 
         protected override void OnCreateControl()

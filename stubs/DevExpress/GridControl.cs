@@ -140,6 +140,8 @@ namespace DevExpress.XtraGrid
             return table;
         }
 
+        internal BaseView MainViewCore => mainView;
+
         /// <summary>The view shown by the control; created through CreateDefaultView when none was set.</summary>
         public BaseView MainView
         {

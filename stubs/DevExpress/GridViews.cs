@@ -138,16 +138,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public event EventHandler ShownEditor;
         public event FilterPopupListBoxEventHandler ShowFilterPopupListBox;
 
-        public override GridControl GridControl
-        {
-            get => grid;
-            set
-            {
-                if (grid == value) return;
-                if (value != null && value.MainView != this && grid == null) { grid = value; return; }
-                grid = value;
-            }
-        }
+        public override GridControl GridControl { get => grid; set => grid = value; }
 
         #region attaching to the GridControl
         internal void Attach(GridControl gridControl)
@@ -180,7 +171,7 @@ namespace DevExpress.XtraGrid.Views.Base
             dgv.Resize -= Dgv_LayoutChanged;
         }
 
-        private bool IsAttached => grid != null && grid.MainView == this;
+        private bool IsAttached => grid != null && grid.MainViewCore == this;
         #endregion
 
         #region data

@@ -113,17 +113,30 @@ namespace DevExpress.XtraLayout
             return s;
         }
 
-        internal override void Arrange(Rectangle b, LayoutControl host)
+        internal override void Arrange(Rectangle bounds, LayoutControl host)
         {
             if (control == null) return;
+            var b = bounds;
             if (control.Parent != host) host.Controls.Add(control);
             control.Visible = true;
-            if (control.AutoSize)
+            if (MaxSize.Height > 0 && b.Height > MaxSize.Height) b.Height = MaxSize.Height;
+            // A self-sizing control aligned to the far side keeps its size when it fits; otherwise it fills the item.
+            if (control.AutoSize && ContentHorzAlignment == HorzAlignment.Far && control.Width <= b.Width)
+                control.Location = new Point(b.Right - control.Width, b.Y);
+            else
             {
-                int x = ContentHorzAlignment == HorzAlignment.Far ? b.Right - control.Width : b.X;
-                control.Location = new Point(Math.Max(b.X, x), b.Y);
+                if (control.AutoSize && ContentHorzAlignment == HorzAlignment.Far) control.AutoSize = false;
+                control.Bounds = b;
             }
-            else control.Bounds = b;
+            // A control lower than its row sits at the row's top, middle or bottom, as ControlAlignment says.
+            int free = bounds.Height - control.Height;
+            if (free > 0)
+            {
+                var a = ControlAlignment;
+                bool bottom = a == ContentAlignment.BottomLeft || a == ContentAlignment.BottomCenter || a == ContentAlignment.BottomRight;
+                bool middle = a == ContentAlignment.MiddleLeft || a == ContentAlignment.MiddleCenter || a == ContentAlignment.MiddleRight;
+                control.Top = bounds.Y + (bottom ? free : middle ? free / 2 : 0);
+            }
         }
 
         internal override void Hide() { if (control != null) control.Visible = false; }
