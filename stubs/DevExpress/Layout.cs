@@ -262,7 +262,26 @@ namespace DevExpress.XtraLayout
             }
             else
             {
-                foreach (var i in flex) result[i] = Math.Max(Math.Min(min[i], preferred[i]), preferred[i] + extra * Math.Max(1, preferred[i]) / weightSum);
+                // Shrink in rounds: parts that reach their minimum drop out and the rest give the remainder.
+                int deficit = -extra;
+                var active = flex;
+                while (deficit > 0 && active.Count > 0)
+                {
+                    int w = active.Sum(i => Math.Max(1, result[i]));
+                    int taken = 0;
+                    var next = new List<int>();
+                    foreach (var i in active)
+                    {
+                        int lo = Math.Min(min[i], preferred[i]);
+                        int cut = Math.Min(Math.Min(result[i] - lo, (int)Math.Ceiling((double)deficit * Math.Max(1, result[i]) / w)), deficit - taken);
+                        result[i] -= cut;
+                        taken += cut;
+                        if (result[i] > lo) next.Add(i);
+                    }
+                    if (taken == 0) break;
+                    deficit -= taken;
+                    active = next;
+                }
             }
             return result;
         }
