@@ -341,14 +341,17 @@ namespace DevExpress.XtraBars.Navigation
             var controlStates = isGroup ? Appearance.Group : Appearance.Item;
             var back = selected ? controlStates.Pressed.BackColor : controlStates.Normal.BackColor;
             var row = new Panel { Height = isGroup ? 28 : 24, BackColor = selected && back.IsEmpty ? SystemColors.ControlLight : back };
+            // An element without text or image (e.g. an "add" element) shows the image of its first context button.
+            var image = element.ImageOptions.Image
+                        ?? (string.IsNullOrEmpty(element.Text) ? element.ContextButtons.FirstOrDefault()?.ImageOptions.Image : null);
             var label = new Label
             {
                 Dock = DockStyle.Fill,
                 Text = (isGroup ? (element.Expanded ? "\u25BE " : "\u25B8 ") : "") + element.Text,
-                Image = element.ImageOptions.Image,
+                Image = image,
                 ImageAlign = ContentAlignment.MiddleLeft,
                 TextAlign = ContentAlignment.MiddleLeft,
-                Padding = new Padding(6 + level * 16 + (element.ImageOptions.Image != null ? 20 : 0), 0, 0, 0),
+                Padding = new Padding(6 + level * 16 + (image != null ? 20 : 0), 0, 0, 0),
                 Font = new Font(Font, style),
                 ForeColor = !state.ForeColor.IsEmpty ? state.ForeColor : ForeColor,
                 BackColor = Color.Transparent,

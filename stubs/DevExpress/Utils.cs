@@ -100,7 +100,7 @@ namespace DevExpress.Utils
     public class ImageCollectionStreamer { }
 
     /// <summary>An image list component over System.Windows.Forms.ImageList.</summary>
-    public class ImageCollection : Component
+    public class ImageCollection : Component, ISupportInitialize
     {
         private readonly ImageList imageList = new ImageList();
         public ImageCollection() { }
@@ -128,6 +128,9 @@ namespace DevExpress.Utils
                 }
             }
         }
+
+        public void BeginInit() { }
+        public void EndInit() { }
 
         protected override void Dispose(bool disposing)
         {
