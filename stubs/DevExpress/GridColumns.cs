@@ -69,6 +69,7 @@ namespace DevExpress.XtraGrid.Columns
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public object Tag { get; set; }
+        internal bool AutoCreated { get; set; }
 
         public bool Visible
         {

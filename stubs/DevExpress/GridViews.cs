@@ -219,15 +219,20 @@ namespace DevExpress.XtraGrid.Views.Base
             });
         }
 
+        /// <summary>Adds a column per new field; columns this method created earlier for fields now gone are removed.</summary>
         private void PopulateColumns()
         {
+            foreach (var stale in Columns.Where(c => c.AutoCreated && !table.Columns.Contains(c.FieldName)).ToList())
+                Columns.Remove(stale);
             foreach (DataColumn dc in table.Columns)
             {
                 if (Columns.ColumnByFieldName(dc.ColumnName) != null) continue;
-                var col = new GridColumn { FieldName = dc.ColumnName, Name = "col" + dc.ColumnName };
-                col.SetVisibleIndexCore(Columns.Count(c => c.Visible));
+                var col = new GridColumn { FieldName = dc.ColumnName, Name = "col" + dc.ColumnName, AutoCreated = true };
+                col.SetVisibleIndexCore(int.MaxValue);
                 Columns.Add(col);
             }
+            int index = 0;
+            foreach (var c in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList()) c.SetVisibleIndexCore(index++);
         }
 
         private void DataView_ListChanged(object sender, ListChangedEventArgs e) => CheckRowCount();
