@@ -125,13 +125,6 @@ namespace DevExpress.XtraGrid.Columns
         public GridColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => c.FieldName == fieldName);
         public GridColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
 
-        public GridColumn AddField(string fieldName)
-        {
-            var col = new GridColumn { FieldName = fieldName, Name = "col" + fieldName };
-            Add(col);
-            return col;
-        }
-
         public void AddRange(GridColumn[] columns) { foreach (var c in columns) Add(c); }
 
         protected override void InsertItem(int index, GridColumn item)

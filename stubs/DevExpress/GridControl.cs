@@ -1,6 +1,6 @@
 // Stand-in for DevExpress XtraGrid (commercial, not available here): GridControl hosting a DataGridView,
-// view registration (GridInfoRegistrator/InfoCollection), view info and handler shells, and the find
-// panel control. Only the members this project calls.
+// view registration (GridInfoRegistrator/InfoCollection), and view info and handler shells. Only the
+// members this project calls.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

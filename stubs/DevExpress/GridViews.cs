@@ -47,7 +47,6 @@ namespace DevExpress.XtraGrid.Views.Base
         private readonly ColumnView view;
         internal ViewFilter(ColumnView view) { this.view = view; }
         public void Clear() => view.ClearFilters();
-        public bool IsEmpty => string.IsNullOrEmpty(view.ActiveFilterString);
     }
 
     public abstract class BaseView : Component, ISupportInitialize
@@ -65,10 +64,6 @@ namespace DevExpress.XtraGrid.Views.Base
         public abstract void SaveLayoutToStream(Stream stream, OptionsLayoutBase options);
         public abstract void RestoreLayoutFromXml(string xmlFile, OptionsLayoutBase options);
         public abstract void RestoreLayoutFromStream(Stream stream, OptionsLayoutBase options);
-        public void SaveLayoutToXml(string xmlFile) => SaveLayoutToXml(xmlFile, OptionsLayoutBase.FullLayout);
-        public void SaveLayoutToStream(Stream stream) => SaveLayoutToStream(stream, OptionsLayoutBase.FullLayout);
-        public void RestoreLayoutFromXml(string xmlFile) => RestoreLayoutFromXml(xmlFile, OptionsLayoutBase.FullLayout);
-        public void RestoreLayoutFromStream(Stream stream) => RestoreLayoutFromStream(stream, OptionsLayoutBase.FullLayout);
 
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
@@ -181,8 +176,6 @@ namespace DevExpress.XtraGrid.Views.Base
             if (lockCount > 0) lockCount--;
             if (lockCount == 0) { pendingRefresh = false; RefreshData(); }
         }
-        public void BeginUpdate() => BeginDataUpdate();
-        public void EndUpdate() => EndDataUpdate();
 
         internal void OnDataSourceChanged()
         {
@@ -191,7 +184,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         /// <summary>Rebinds to the data source's table and applies columns, sort and filter.</summary>
-        public void RefreshData()
+        internal void RefreshData()
         {
             if (!IsAttached) return;
             var newTable = grid.ResolveDataTable();
@@ -270,7 +263,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public override int RowCount => dataView?.Count ?? 0;
         public int DataRowCount => RowCount;
 
-        public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < RowCount;
+        private bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < RowCount;
 
         public object GetRowCellValue(int rowHandle, string fieldName)
         {
@@ -280,7 +273,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public object GetFocusedRowCellValue(string fieldName) => GetRowCellValue(focusedRowHandle, fieldName);
 
-        public DataRow GetDataRow(int rowHandle) => IsValidRowHandle(rowHandle) ? dataView[rowHandle].Row : null;
+        private DataRow GetDataRow(int rowHandle) => IsValidRowHandle(rowHandle) ? dataView[rowHandle].Row : null;
 
         /// <summary>The value of the focused cell (the first shown column when no cell is current).</summary>
         public object FocusedValue
@@ -532,8 +525,6 @@ namespace DevExpress.XtraGrid.Views.Base
             }
         }
 
-        public CriteriaOperator ActiveFilterCriteria => CriteriaOperator.TryParse(ActiveFilterString);
-
         internal void ClearFilters()
         {
             foreach (var c in Columns) c.SetFilterInfoCore(null);
@@ -751,7 +742,6 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (chosen == FilterListValue.All) col.FilterInfo = null;
                 else if (chosen != null)
                 {
-                    IsSearchable(col.FieldName, out bool isString);
                     string literal = chosen.Value is string str ? Literal(str)
                         : chosen.Value is DateTime dt ? "#" + dt.ToString("MM/dd/yyyy HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "#"
                         : chosen.Value is bool b ? (b ? "true" : "false")
@@ -1008,8 +998,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         public bool StoreDataSettings { get; set; } = true;
         public bool StoreVisualOptions { get; set; } = true;
-        public bool StoreAppearance { get; set; }
-        public bool StoreAllOptions { get; set; }
     }
 
     public class GridViewAppearances
@@ -1023,7 +1011,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject GroupRow { get; } = new AppearanceObject();
         public AppearanceObject ViewCaption { get; } = new AppearanceObject();
         public AppearanceObject FooterPanel { get; } = new AppearanceObject();
-        public AppearanceObject HeaderPanel { get; } = new AppearanceObject();
     }
 
     public class GridOptionsBehavior

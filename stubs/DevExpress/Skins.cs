@@ -53,7 +53,7 @@ namespace DevExpress.Skins.XtraForm
 {
     /// <summary>
     /// Title-bar painter of an XtraForm. The stand-in form keeps the window system's own title bar, so the
-    /// drawing methods are only called if a host paints with them; InvalidateNC repaints the control.
+    /// drawing methods are never called here; InvalidateNC repaints the control.
     /// </summary>
     public class FormPainter
     {
@@ -73,12 +73,6 @@ namespace DevExpress.Skins.XtraForm
             => cache.DrawString(Text, GetDefaultAppearance().GetFont(), SystemColors.ActiveCaptionText, TextBounds, GetDefaultAppearance().GetStringFormat());
 
         protected virtual void DrawTextShadow(GraphicsCache cache, AppearanceObject appearance, Rectangle bounds) { }
-
-        /// <summary>Draws the caption (background then text) onto a graphics, for hosts that paint it.</summary>
-        public void DrawCaption(Graphics graphics)
-        {
-            using (var cache = new GraphicsCache(graphics)) { DrawBackground(cache); DrawText(cache); }
-        }
 
         public void InvalidateNC(Control control) => control?.Invalidate();
     }
