@@ -1105,6 +1105,17 @@ namespace DXSearch
             HandleExitFromCaptionEdit((ButtonEdit)sender);
         }
 
+        /// <summary>
+        /// Renames the filter whose id the caption editor's Tag holds (set when its popup was
+        /// opened) to the edited text, then closes the popup.
+        /// </summary>
+        private void HandleExitFromCaptionEdit(ButtonEdit edit)
+        {
+            var filterId = int.Parse(barItemCaptionEdit.Edit.Tag.ToString());
+            UpdateFilterCaption(GetFilterById(filterId), edit.Text);
+            filterItemPopupMenu.HidePopup();
+        }
+
         private void UpdateFilterCaption(SearchFilter filter, string newCaption)
         {
             // Empty captions are ignored, so a filter can never be renamed to blank.
