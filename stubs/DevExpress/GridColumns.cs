@@ -69,6 +69,7 @@ namespace DevExpress.XtraGrid.Columns
         public FormatInfo DisplayFormat { get; } = new FormatInfo();
         public OptionsColumnFilter OptionsFilter { get; } = new OptionsColumnFilter();
         public object Tag { get; set; }
+        internal bool AutoCreated { get; set; }
 
         public bool Visible
         {
@@ -123,13 +124,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public GridColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => c.FieldName == fieldName);
         public GridColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
-
-        public GridColumn AddField(string fieldName)
-        {
-            var col = new GridColumn { FieldName = fieldName, Name = "col" + fieldName };
-            Add(col);
-            return col;
-        }
 
         public void AddRange(GridColumn[] columns) { foreach (var c in columns) Add(c); }
 
