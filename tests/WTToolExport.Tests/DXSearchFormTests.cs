@@ -17,9 +17,7 @@ namespace WTToolExport.Tests
 {
     public class DXSearchFormTests
     {
-        // The designer casts popupMenuImages (DevExpress.Utils.ImageCollection) to ISupportInitialize;
-        // the stand-in's ImageCollection does not implement it yet, so the form cannot be built.
-        [Fact(Skip = "DevExpress stand-in: ImageCollection does not implement ISupportInitialize")]
+        [Fact]
         public void The_search_form_shows_the_rows_of_its_data_source()
         {
             TestDatabase.Shared.ToString();
