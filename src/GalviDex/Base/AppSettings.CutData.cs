@@ -5,13 +5,6 @@ namespace GalviDex.Base
     /// </summary>
     public partial class AppSettings
     {
-        private static AppSettings _instance;
-
-        public static AppSettings GetInstance()
-        {
-            return _instance ?? (_instance = new AppSettings());
-        }
-
         /// <summary>
         /// The field of Material shown as a cut-data record's first material norm (CutData.MatNorm1);
         /// empty means "StNr".
