@@ -1,3 +1,4 @@
+using System;
 using GalviDex.Base;
 
 namespace GalviDex.Platform.WTEntities
@@ -37,12 +38,12 @@ namespace GalviDex.Platform.WTEntities
         {
             foreach (var property in GetType().GetProperties())
                 if (property.CanWrite && property.IsDefined(typeof(DBFieldAttribute), true))
-                    property.SetValue(this, null);
+                    property.SetValue(this, property.PropertyType.IsValueType ? Activator.CreateInstance(property.PropertyType) : null);
         }
 
-        private int? _Nr;
-        [DBFieldNullableInt]
-        public int? Nr { get => _Nr; set => SetField(ref _Nr, value); }
+        private int _Nr;
+        [DBFieldInt]
+        public int Nr { get => _Nr; set => SetField(ref _Nr, value); }
 
         private byte[] _Drawing;
         [DBFieldBlob]

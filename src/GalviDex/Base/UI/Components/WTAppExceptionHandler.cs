@@ -1,7 +1,8 @@
 using System;
 using System.Threading;
+using GalviDex.Base;
 
-namespace GalviDex.Base
+namespace GalviDex.Base.UI.Components
 {
     /// <summary>
     /// Logs an exception that nothing caught and tells the user with the given message.
