@@ -12,7 +12,14 @@ INSERT INTO Tools (Nr, Name, Descript, ClassNr, DMC, Da, Ds, CLength, Length, CR
 INSERT INTO ToolLists VALUES (7, 'Housing', 'Tools for the housing'), (8, 'Shaft', 'Tools for the shaft');
 INSERT INTO Machines VALUES (3, 'DMU 50', 'Five-axis machining centre'), (4, 'CTX 310', 'Lathe');
 INSERT INTO ToolDuplos VALUES (501, 42, 1, 'First copy', NULL, NULL), (502, 42, 2, 'Second copy', NULL, NULL), (503, 12, 1, 'Only copy', NULL, NULL);
-INSERT INTO Parts VALUES (1001, 'Holder HSK63', 'Shrink-fit holder'), (1002, 'Cutter F16', 'Solid carbide end mill');
+INSERT INTO Parts (Nr, Name, Descript) VALUES (1001, 'Holder HSK63', 'Shrink-fit holder'), (1002, 'Cutter F16', 'Solid carbide end mill');
 INSERT INTO ToolParts VALUES (42, 1001, 1, 1), (42, 1002, 1, 1);
 INSERT INTO CutData (ID, ToolNr, PartId, MatClassNr, Vc, fz, ap, ae, DM, Teeth, S, F, CoolentType, TypeOfCut) VALUES
   (1, 42, NULL, 1, 180, 0.08, 8, 4, 16, 4, 3581, 1145.92, 1, 1), (2, 42, NULL, 3, 600, 0.12, 10, 8, 16, 4, 11937, 5729.76, 2, 1);
+INSERT INTO Classes VALUES (1, 'Drills'), (2, 'End mills'), (3, 'Taps');
+INSERT INTO RCStates VALUES (0, 'In preparation'), (1, 'Available'), (2, 'Available, to adjust'), (3, 'Blocked');
+UPDATE Tools SET RCState = 1, MachineNr = 3 WHERE Nr = 12;
+UPDATE Tools SET RCState = 1, MachineNr = 3, Preferred = 1 WHERE Nr = 42;
+UPDATE Tools SET RCState = 2, MachineNr = 4 WHERE Nr = 77;
+UPDATE Parts SET MID = 'HSK63-SF', L = 100, D = 40 WHERE Nr = 1001;
+UPDATE Parts SET MID = 'VHM-F16', L = 92, D = 16 WHERE Nr = 1002;

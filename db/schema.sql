@@ -8,11 +8,14 @@ CREATE TABLE Tools (
   Nr INTEGER PRIMARY KEY, Name TEXT, Descript TEXT, ClassNr INTEGER, RCState INTEGER DEFAULT 0,
   DMC REAL, Da REAL, RColl REAL, Dp REAL, Ds REAL, Xc REAL, CWidth REAL, CLength REAL, La REAL, LColl REAL,
   Length REAL, Width REAL, CRadius REAL, CMainArc REAL, CArc REAL, v2 REAL, v3 REAL, p REAL, g REAL,
-  Drawing BLOB);
+  Drawing BLOB, MachineNr INTEGER, Preferred INTEGER NOT NULL DEFAULT 0);
+-- Tool classes and stock states (Tools.ClassNr, Tools.RCState), lists of the tool selection dialog.
+CREATE TABLE Classes (Nr INTEGER PRIMARY KEY, Name TEXT);
+CREATE TABLE RCStates (Nr INTEGER PRIMARY KEY, Name TEXT);
 CREATE TABLE ToolLists (Nr INTEGER PRIMARY KEY, Name TEXT, Descript TEXT);
 CREATE TABLE Machines (Nr INTEGER PRIMARY KEY, Name TEXT, Descript TEXT);
 CREATE TABLE ToolDuplos (ID INTEGER PRIMARY KEY, ToolNr INTEGER NOT NULL REFERENCES Tools(Nr), DuploNr INTEGER, Descript TEXT, CurLoc INTEGER, PrevLoc INTEGER);
-CREATE TABLE Parts (Nr INTEGER PRIMARY KEY, Name TEXT, Descript TEXT);
+CREATE TABLE Parts (Nr INTEGER PRIMARY KEY, Name TEXT, Descript TEXT, MID TEXT, L REAL, D REAL);
 CREATE TABLE ToolParts (ToolNr INTEGER NOT NULL, PartNr INTEGER NOT NULL, SiteNr INTEGER NOT NULL DEFAULT 1, Quantity INTEGER DEFAULT 1,
   PRIMARY KEY (ToolNr, PartNr, SiteNr));
 -- Cutting data of a tool (ToolNr) or of a part (PartId = Parts.Nr); the columns of CutData.cs. Metric = 1 means

@@ -27,5 +27,13 @@ namespace GalviDex.Base
         {
             return "SELECT ToolDuplos.ID, ToolDuplos.ToolNr, ToolDuplos.DuploNr, ToolDuplos.Descript, ToolDuplos.CurLoc FROM ToolDuplos";
         }
+
+        /// <summary>
+        /// The duplicates of the tool search; FindToolDuploCriteriaSet adds the WHERE clause.
+        /// </summary>
+        public string S_FindToolDuplo()
+        {
+            return "SELECT ToolDuplos.ID, ToolDuplos.ToolNr, ToolDuplos.DuploNr, ToolDuplos.Descript, ToolDuplos.CurLoc, ToolDuplos.PrevLoc FROM ToolDuplos";
+        }
     }
 }

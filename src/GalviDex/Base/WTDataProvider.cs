@@ -90,6 +90,21 @@ namespace GalviDex.Base
             return FillDataTable(sql, null, values);
         }
 
+        public DataTable OpenDataTable(string sql, string[] paramNames, object[] values)
+        {
+            return FillDataTable(sql, paramNames, values);
+        }
+
+        /// <summary>
+        /// The query's rows as the first table of a data set.
+        /// </summary>
+        public WTDataSet OpenDataset(string sql, params QueryParametersDefinition[] parameters)
+        {
+            var dataSet = new WTDataSet();
+            dataSet.Tables.Add(FillDataTable(sql, parameters.Select(p => p.Name).ToArray(), parameters.Select(p => p.Value).ToArray()));
+            return dataSet;
+        }
+
         public object ExecuteScalar(string sql, string[] paramNames = null, object[] values = null)
         {
             using (var connection = Open())

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using GalviDex.Base;
+using GalviDex.Platform.WTEntities;
 
 
 namespace GalviDex.WTToolExport
@@ -56,6 +57,24 @@ namespace GalviDex.WTToolExport
 		public void BindControls(object tool)
 		{
 			WTForms.BindControls(tool, this.ToolDataBindingFormat);
+		}
+
+		/// <summary>
+		/// The tool this panel shows when it loads its data itself (LoadData).
+		/// </summary>
+		private Tool_allData _tool;
+
+		/// <summary>
+		/// Shows tool nr read through wtdp; 0 or an unknown number empties the fields.
+		/// </summary>
+		public void LoadData(WTDataProvider wtdp, int nr)
+		{
+			if (_tool == null)
+			{
+				_tool = new Tool_allData(wtdp);
+				BindControls(_tool);
+			}
+			_tool.FillData(nr);
 		}
 
 		#region Windows-Designer

@@ -1,0 +1,14 @@
+namespace GalviDex.Base
+{
+    /// <summary>
+    /// The application settings the tool selection dialog reads (the rest of the class is in AppSettings.cs).
+    /// </summary>
+    public partial class AppSettings
+    {
+        /// <summary>
+        /// Whether the tools' stock states are tracked; only then may the tool selection show
+        /// the tools of all states at once.
+        /// </summary>
+        public bool TrackTools { get; set; }
+    }
+}
