@@ -77,6 +77,8 @@ namespace GalviDex.Base.UI.Search
         /// </summary>
         public void Reset()
         {
+            // A bound combo box may keep its item on the first -1.
+            SelectedIndex = -1;
             SelectedIndex = -1;
             Criterion?.Reset();
         }
