@@ -46,6 +46,17 @@ namespace DevExpress.XtraEditors
             base.OnHandleCreated(e);
             _ = FormPainter;
         }
+
+        /// <summary>
+        /// A modal dialog that hides itself while cancelling its closing ends on .NET; Mono's
+        /// dialog loop would go on with the hidden window, so here the closing goes through.
+        /// </summary>
+        protected override void OnFormClosing(FormClosingEventArgs e)
+        {
+            base.OnFormClosing(e);
+            if (e.Cancel && Modal && !Visible)
+                e.Cancel = false;
+        }
     }
 
     public class PanelControl : Panel, ISupportInitialize

@@ -78,6 +78,7 @@ namespace GalviDex.WTToolExport
                 Directory.CreateDirectory(WTIO.LocalAppDataDirectory);
 
                 dxSearch.SetupPreviewPanel(previewPanel);
+                dxSearch.DataChanged -= dataSelected; // the dialog is reused: subscribe once
                 dxSearch.DataChanged += dataSelected;
                 dxSearch.ModalView = true;
                 dxSearch.InitialSearchText = searchText;
