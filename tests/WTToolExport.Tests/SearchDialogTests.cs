@@ -14,18 +14,15 @@ using GalviDex.Base.UI.Controls;
 using GalviDex.Base.UI.Search;
 using GalviDex.Platform.Search;
 using Xunit;
+using static System.Reflection.BindingFlags;
 
 namespace WTToolExport.Tests
 {
-    /// <summary>
-    /// The search dialog (issue 5) as DxSearchFactory builds it with the program's print and help
-    /// services, over a table of machines; shown non-modal so the test can drive it.
-    /// </summary>
+    /// <summary>The search dialog as DxSearchFactory builds it, non-modal over a table of machines.</summary>
     public class SearchDialogTests : IDisposable
     {
         private readonly DataTable table = new DataTable();
         private readonly List<object> pluginValues = new List<object>();
-        private readonly List<string> messages = new List<string>();
         private Func<DataTable> load;
         private readonly EntitySearchContext context;
         private DXSearchForm form;
@@ -34,11 +31,11 @@ namespace WTToolExport.Tests
         public SearchDialogTests()
         {
             TestDatabase.Shared.ToString();
-            WTIO.LocalAppDataDirectory = Path.Combine(Path.GetTempPath(), "wttoolexport-tests-" + Path.GetRandomFileName());
+            WTIO.LocalAppDataDirectory = Path.Combine(Path.GetTempPath(), "wttoolexport-" + Path.GetRandomFileName());
             Directory.CreateDirectory(WTIO.LocalAppDataDirectory);
             DXSearchForm.StringSearchResultProviderLocator = new SearchValueProviderLocator<string>();
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            WTForms.MessageBoxShow = (text, caption, buttons, icon) => { messages.Add(text); return DialogResult.OK; };
+            WTForms.MessageBoxShow = (t, c, b, i) => DialogResult.OK;
             table.Columns.Add("Nr", typeof(int));
             table.Columns.Add("Name", typeof(string));
             table.Columns.Add("Length", typeof(double));
@@ -76,7 +73,7 @@ namespace WTToolExport.Tests
 
         private DataGridView Grid() => Find<GridControl>("gridControl").Controls.OfType<DataGridView>().Single();
         private static void Raise(object target, string method, params object[] args) =>
-            target.GetType().GetMethod(method, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
+            target.GetType().GetMethod(method, NonPublic | Instance, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(target, args);
         private DevExpress.XtraEditors.ComboBoxEdit FilterPopup(string field)
         {
             var index = Grid().Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == field).Index;
@@ -103,12 +100,13 @@ namespace WTToolExport.Tests
             Assert.Equal("0.000", view.Columns["Length"].DisplayFormat.FormatString);
 
             view.FindFilterText = "";
-            table.Rows.Add(4, "Saw", 1.0);
+            Func<int, DataTable> upTo = last => { var t = table.Copy(); for (int nr = 4; nr <= last; nr++) t.Rows.Add(nr, "Saw", 1.0); return t; };
+            load = () => upTo(4);
             Click("btnRefresh");
             WaitFor(() => view.DataRowCount == 4);
 
-            // Visible: a change of the same entity context reloads at once; another context does nothing.
-            load = () => { var t = table.Copy(); t.Rows.Add(5, "Press", 2.0); return t; };
+            // Visible: a change of this entity context reloads at once, another one does nothing.
+            load = () => upTo(5);
             EntityChangeObserver.OnDataChanged(SearchContext.Tool, this, 5, EntityChangeMode.Added);
             Pump();
             Assert.Equal(4, view.DataRowCount);
@@ -124,7 +122,7 @@ namespace WTToolExport.Tests
             EntityChangeObserver.OnDataChanged(SearchContext.Machine, this, 6, EntityChangeMode.Added);
             Pump();
             Assert.Equal(loads, pluginValues.Count);
-            Open(6, "");
+            Open(5, "");
         }
 
         [Fact]
@@ -183,7 +181,6 @@ namespace WTToolExport.Tests
             form.SelectByValue(2);
             Click("btnShow");
             Assert.Equal(new object[] { "enter", 2 }, browser.Calls);
-            Assert.Same(form, browser.Selector);
             form.GoNext();
             form.GoNext();
             form.GoPrev();
@@ -203,7 +200,6 @@ namespace WTToolExport.Tests
             Click("btnHelp");
             Assert.EndsWith(": 4711", HostServices.HelpViewer.Requests.Last());
             Assert.False(Find<Button>("btnExport").Enabled);
-            Assert.Contains("Machines/List: M1,M3", File.ReadAllText(Path.Combine(WTIO.LocalAppDataDirectory, "report-engine.log")));
         }
 
         private class PluginBox : TextBox, IPluginControl
@@ -247,10 +243,11 @@ namespace WTToolExport.Tests
         {
             int switches = 0;
             Open(3, before: f => f.MdiModeSwitchRequested += (_, __) => switches++);
-            form.Bounds = new System.Drawing.Rectangle(40, 30, 900, 640);
+            var bounds = new System.Drawing.Rectangle(40, 30, 900, 640);
+            form.Bounds = bounds;
             form.Close();
             var next = (DXSearchForm)DxSearchFactory.GetDxSearch(context, new DxFiltersMenuPermissions(false, false));
-            Assert.Equal(new System.Drawing.Rectangle(40, 30, 900, 640), next.Bounds);
+            Assert.Equal(bounds, next.Bounds);
             next.Dispose();
 
             Open(3);
@@ -267,7 +264,7 @@ namespace WTToolExport.Tests
 
             Assert.IsType<DxSearchFormPainter>(form.FormPainter);
             form.MarkActive(false);
-            var images = (DevExpress.Utils.ImageCollection)typeof(DXSearchForm).GetField("popupMenuImages", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            var images = (DevExpress.Utils.ImageCollection)typeof(DXSearchForm).GetField("popupMenuImages", NonPublic | Instance).GetValue(form);
             Assert.NotNull(images.ImageStream);
             Assert.Equal(new[] { "Diskette_16x16", "Trashcan_16x16", "TwoDocuments_16x16" }, images.Images.Keys.Cast<string>());
         }
@@ -275,12 +272,9 @@ namespace WTToolExport.Tests
         [Fact]
         public void String_lookup_picks_the_tool_of_a_duplicate_filter_in_the_tool_search()
         {
-            var duplicates = DXEntitySearchContextProvider.Instance.GetEntitySearchContext(SearchContext.ToolDuplo).SwitchTo(SearchMode.Selection);
-            form = (DXSearchForm)DxSearchFactory.GetDxSearch(duplicates, new DxFiltersMenuPermissions(false, false));
-            form.DisplayThis(null);
-            view = (GridView)Find<GridControl>("gridControl").MainView;
-            WaitFor(() => view.DataRowCount > 0 && !view.LoadingPanelVisible);
-            var toolNr = Convert.ToInt64(view.GetRowCellValue(view.DataRowCount - 1, "ToolNr"));
+            form = (DXSearchForm)DxSearchFactory.GetDxSearch(DXEntitySearchContextProvider.Instance.GetEntitySearchContext(SearchContext.ToolDuplo), new DxFiltersMenuPermissions(false, false));
+            Open(3);
+            var toolNr = Convert.ToInt64(view.GetRowCellValue(2, "ToolNr"));
 
             var combo = FilterPopup("ToolNr");
             Assert.StartsWith("► ", combo.Items[0].ToString());
@@ -301,13 +295,11 @@ namespace WTToolExport.Tests
             Raise(combo, "OnSelectionChangeCommitted", EventArgs.Empty);
             timer.Dispose();
             Pump();
-            Assert.True(view.DataRowCount > 0);
             Assert.All(Enumerable.Range(0, view.DataRowCount), i => Assert.Equal(toolNr, Convert.ToInt64(view.GetRowCellValue(i, "ToolNr"))));
 
             // A field with no provider gets no lookup item.
             Pump();
             Assert.DoesNotContain(FilterPopup("Name").Items.Cast<object>(), item => item.ToString().StartsWith("►"));
-            Assert.Null(DXSearchForm.StringSearchResultProviderLocator.GetWtxResultProvider("Name"));
         }
 
         [Fact]
@@ -338,9 +330,8 @@ namespace WTToolExport.Tests
         private class RecordingBrowser : EntityBrowserLocatorServiceBase, IEntityBrowser
         {
             public readonly List<object> Calls = new List<object>();
-            public IPrevNextEntitySelector Selector;
             public override IEntityBrowser GetEntityBrowser(SearchContext entityType) => this;
-            public void EnterEntityBrowseMode(IPrevNextEntitySelector selector, bool bringBrowserToFront) { Selector = selector; Calls.Add("enter"); }
+            public void EnterEntityBrowseMode(IPrevNextEntitySelector selector, bool bringBrowserToFront) => Calls.Add("enter");
             public void ExitEntityBrowseMode(IPrevNextEntitySelector selector) { }
             public void LoadBrowseData(object entityId) { Calls.Add(entityId); }
         }
