@@ -99,7 +99,7 @@ namespace DevExpress.XtraBars
     /// <summary>A context menu of the linked items (items with Visibility Never are left out).</summary>
     public class PopupMenu : Component, ISupportInitialize
     {
-        private ContextMenuStrip menu;
+        private ContextMenuStrip menu, closedMenu;
 
         public PopupMenu() { }
         public PopupMenu(IContainer container) { container?.Add(this); }
@@ -149,10 +149,12 @@ namespace DevExpress.XtraBars
         public void HidePopup()
         {
             if (menu == null) return;
-            var m = menu;
+            // Disposed only at the next hide: Mono still routes the rest of the key press that closed
+            // it (Enter in the caption editor) to the menu.
+            closedMenu?.Dispose();
+            closedMenu = menu;
             menu = null;
-            m.Close();
-            m.Dispose();
+            closedMenu.Close();
         }
 
         private Image ImageOf(BarItem item)
