@@ -157,6 +157,12 @@ namespace DevExpress.XtraBars
             closedMenu.Close();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) { menu?.Dispose(); closedMenu?.Dispose(); menu = closedMenu = null; }
+            base.Dispose(disposing);
+        }
+
         private Image ImageOf(BarItem item)
         {
             if (item.ImageOptions.Image != null) return item.ImageOptions.Image;
