@@ -103,8 +103,9 @@ namespace DevExpress.XtraGrid
             if (src is BindingSource bs)
             {
                 if (bs.List is DataView bsView) return bsView.Table;
-                if (bs.DataSource == null) return null;
-                // A list (or a design-time Type) is copied into a table whose columns are the item properties.
+                // A design-time Type (the designer's binding type) holds no data and gives no columns.
+                if (bs.DataSource == null || bs.DataSource is Type) return null;
+                // A list is copied into a table whose columns are the item properties.
                 return ListToTable(bs.List, bs.GetItemProperties(null));
             }
             switch (src)

@@ -895,12 +895,22 @@ namespace DevExpress.XtraGrid.Views.Base
             w.WriteFullEndElement();
         }
 
+        private GridColumn AddLayoutColumn(XmlElement e)
+        {
+            if (e.GetAttribute("FieldName").Length == 0) return null;
+            var col = new GridColumn { FieldName = e.GetAttribute("FieldName"), Name = e.GetAttribute("Name") };
+            col.SetVisibleIndexCore(int.MaxValue);
+            Columns.Add(col);
+            return col;
+        }
+
         public override void RestoreLayoutFromXml(string xmlFile, OptionsLayoutBase options)
         {
             using (var fs = File.OpenRead(xmlFile)) RestoreLayoutFromStream(fs, options);
         }
 
-        /// <summary>Reads the XML written by SaveLayoutToStream; columns it names that the view lacks are skipped.</summary>
+        /// <summary>Reads the XML written by SaveLayoutToStream; columns it names that the view lacks are added (a layout
+        /// restored before the data arrives sets up the columns the data then fills).</summary>
         public override void RestoreLayoutFromStream(Stream stream, OptionsLayoutBase options)
         {
             var doc = new XmlDocument();
@@ -914,7 +924,7 @@ namespace DevExpress.XtraGrid.Views.Base
             try
             {
                 var saved = doc.SelectNodes("//Columns/Column").Cast<XmlElement>()
-                    .Select(e => (e, col: Columns.ColumnByName(e.GetAttribute("Name")) ?? Columns.ColumnByFieldName(e.GetAttribute("FieldName"))))
+                    .Select(e => (e, col: Columns.ColumnByName(e.GetAttribute("Name")) ?? Columns.ColumnByFieldName(e.GetAttribute("FieldName")) ?? AddLayoutColumn(e)))
                     .Where(t => t.col != null).ToList();
                 foreach (var (e, col) in saved)
                 {
