@@ -4,10 +4,11 @@ CREATE TABLE AppUsers (Nr INTEGER PRIMARY KEY, UserName TEXT NOT NULL);
 CREATE TABLE LangTexts (App TEXT NOT NULL, Obj TEXT NOT NULL, Name TEXT NOT NULL, Text TEXT NOT NULL, PRIMARY KEY (App, Obj, Name));
 CREATE TABLE MatClasses (Nr INTEGER PRIMARY KEY, DMC TEXT, Name TEXT, Description TEXT, Quality TEXT);
 CREATE TABLE Materials (Nr INTEGER PRIMARY KEY, StNr TEXT, Description TEXT, Quality TEXT);
+-- FLOAT, not REAL: Mono.Data.Sqlite reads REAL as a 4-byte float, and the tool values (doubles) would show 6.2 as 6.1999998...
 CREATE TABLE Tools (
   Nr INTEGER PRIMARY KEY, Name TEXT, Descript TEXT, ClassNr INTEGER, RCState INTEGER DEFAULT 0,
-  DMC REAL, Da REAL, RColl REAL, Dp REAL, Ds REAL, Xc REAL, CWidth REAL, CLength REAL, La REAL, LColl REAL,
-  Length REAL, Width REAL, CRadius REAL, CMainArc REAL, CArc REAL, v2 REAL, v3 REAL, p REAL, g REAL,
+  DMC FLOAT, Da FLOAT, RColl FLOAT, Dp FLOAT, Ds FLOAT, Xc FLOAT, CWidth FLOAT, CLength FLOAT, La FLOAT, LColl FLOAT,
+  Length FLOAT, Width FLOAT, CRadius FLOAT, CMainArc FLOAT, CArc FLOAT, v2 FLOAT, v3 FLOAT, p FLOAT, g FLOAT,
   Drawing BLOB, MachineNr INTEGER, Preferred INTEGER NOT NULL DEFAULT 0);
 -- Tool classes and stock states (Tools.ClassNr, Tools.RCState), lists of the tool selection dialog.
 CREATE TABLE Classes (Nr INTEGER PRIMARY KEY, Name TEXT);

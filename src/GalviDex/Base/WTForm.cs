@@ -1,4 +1,6 @@
 using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Reflection;
 using System.Windows.Forms;
 using GalviDex.Base.UI.Search;
@@ -58,6 +60,11 @@ namespace GalviDex.Base
         }
 
         /// <summary>
+        /// Per bound control: stops its binding following the entity it was bound to before.
+        /// </summary>
+        private static readonly ConditionalWeakTable<Control, Action> Unfollow = new ConditionalWeakTable<Control, Action>();
+
+        /// <summary>
         /// Binds each format's control to its property of the entity; bindings made before are
         /// replaced, so a panel can be bound to another entity.
         /// </summary>
@@ -65,9 +72,30 @@ namespace GalviDex.Base
         {
             foreach (var format in formats)
             {
-                format.Control.DataBindings.Clear();
-                format.Control.DataBindings.Add(new Binding(format.ControlProperty, entity, format.DataMember, true,
-                    format.ReadOnly ? DataSourceUpdateMode.Never : DataSourceUpdateMode.OnValidation, format.NullValue, format.FormatString, format.FormatInfo));
+                if (Unfollow.TryGetValue(format.Control, out var unfollow))
+                {
+                    unfollow();
+                    Unfollow.Remove(format.Control);
+                }
+                void Bind()
+                {
+                    format.Control.DataBindings.Clear();
+                    format.Control.DataBindings.Add(new Binding(format.ControlProperty, entity, format.DataMember, true,
+                        format.ReadOnly ? DataSourceUpdateMode.Never : DataSourceUpdateMode.OnValidation, format.NullValue, format.FormatString, format.FormatInfo));
+                }
+                Bind();
+                // Under Mono a binding to a single object does not follow its PropertyChanged (nor does
+                // ReadValue reread it), so the control is bound anew when the entity reports the bound
+                // property changed.
+                if (entity is INotifyPropertyChanged observed)
+                {
+                    PropertyChangedEventHandler follow = (sender, e) =>
+                    {
+                        if (string.IsNullOrEmpty(e.PropertyName) || e.PropertyName == format.DataMember) Bind();
+                    };
+                    observed.PropertyChanged += follow;
+                    Unfollow.Add(format.Control, () => observed.PropertyChanged -= follow);
+                }
                 if (format.Control is TextBoxBase textBox)
                 {
                     textBox.MaxLength = format.MaxLength;
