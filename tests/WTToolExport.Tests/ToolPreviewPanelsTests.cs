@@ -109,6 +109,10 @@ namespace WTToolExport.Tests
         [Fact]
         public void The_focused_tool_shows_its_values_drawing_parts_cut_data_and_duplicates_and_another_tool_redraws()
         {
+            // Tool 42's drawing as sample.sql sets it (another test changes it).
+            var png = new MemoryStream();
+            new System.Drawing.Bitmap(40, 20).Save(png, System.Drawing.Imaging.ImageFormat.Png);
+            TestDatabase.Shared.ExecuteNonQuery("UPDATE Tools SET Drawing = @d WHERE Nr = 42", new[] { "@d" }, new object[] { png.ToArray() });
             OpenSearch("btnTool");
             Focus("Nr", 42);
 
@@ -153,8 +157,12 @@ namespace WTToolExport.Tests
             main.Close();
 
             Assert.True(File.Exists(Path.Combine(WTIO.LocalAppDataDirectory, "ToolDetailsPanel_gridViewDuplos_v2_gridLayout.xml")));
+            // After restoring, the captions are translated from the language's texts.
+            TestDatabase.Shared.ExecuteNonQuery("INSERT OR REPLACE INTO LangTexts VALUES ('WTExp', 'ToolSelectionForm', 'tabDuplos', 'Duplikate')");
+            WTApplication.InitializeSynchronous("WTToolExport", "WTExp", true);
             OpenSearch("btnTool");
             Assert.Equal(new[] { "DuploNr", "CurLoc" }, Shown(Grid("gridControlDuplos")));
+            Assert.Equal("Duplikate", Find<TabPage>("tabDuplos").Text);
 
             // The duplicate preview keeps its own layouts.
             OpenSearch("btnDuplicates");

@@ -84,9 +84,8 @@ namespace GalviDex.Base
                         format.ReadOnly ? DataSourceUpdateMode.Never : DataSourceUpdateMode.OnValidation, format.NullValue, format.FormatString, format.FormatInfo));
                 }
                 Bind();
-                // Under Mono a binding to a single object does not follow its PropertyChanged (nor does
-                // ReadValue reread it), so the control is bound anew when the entity reports the bound
-                // property changed.
+                // Under Mono a binding to a single object does not follow its PropertyChanged, so the
+                // control is bound anew when the entity reports the bound property changed.
                 if (entity is INotifyPropertyChanged observed)
                 {
                     PropertyChangedEventHandler follow = (sender, e) =>
