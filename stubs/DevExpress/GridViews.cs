@@ -898,7 +898,8 @@ namespace DevExpress.XtraGrid.Views.Base
         private GridColumn AddLayoutColumn(XmlElement e)
         {
             if (e.GetAttribute("FieldName").Length == 0) return null;
-            var col = new GridColumn { FieldName = e.GetAttribute("FieldName"), Name = e.GetAttribute("Name") };
+            // Like a populated column, it goes when data arrives without its field.
+            var col = new GridColumn { FieldName = e.GetAttribute("FieldName"), Name = e.GetAttribute("Name"), AutoCreated = true };
             col.SetVisibleIndexCore(int.MaxValue);
             Columns.Add(col);
             return col;
