@@ -27,6 +27,7 @@ namespace WTToolExport.Tests
                     _shared = new WTDataProvider(file);
                     _shared.ExecuteNonQuery(File.ReadAllText(Path.Combine(db, "schema.sql")));
                     _shared.ExecuteNonQuery(File.ReadAllText(Path.Combine(db, "sample.sql")));
+                    WTIO.LocalAppDataDirectory = Path.Combine(db, "appdata");
                     WTApplication.WTUserId = 1;
                     TempSettings.GetInstance().UserName = "root";
                 }
