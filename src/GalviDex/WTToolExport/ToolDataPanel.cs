@@ -72,10 +72,9 @@ namespace GalviDex.WTToolExport
 			if (_tool == null)
 			{
 				_tool = new Tool_allData(wtdp);
+				BindControls(_tool);
 			}
 			_tool.FillData(nr);
-			// Bound anew after each read: under Mono a binding to a single object does not follow its PropertyChanged.
-			BindControls(_tool);
 		}
 
 		#region Windows-Designer
