@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Threading;
 using DXSearch;
+using GalviDex.Base;
 using GalviDex.Base.UI.Search;
 using GalviDex.WTToolExport;
 using Xunit;
@@ -49,6 +50,16 @@ namespace WTToolExport.Tests
             Assert.True(pub.IsPublic);
             Assert.Equal(0, pub.Position);
             Assert.Equal(0, db.GetScalar("SELECT Pos FROM FiltersOrder WHERE FilterId=901 AND AppUserId=1", null, null, -1));
+        }
+
+        [Fact]
+        public void A_filter_that_two_users_order_loads_both_order_rows()
+        {
+            TestDatabase.Shared.ExecuteNonQuery("INSERT INTO FiltersOrder (FilterId, AppUserId, Pos) VALUES (950, 1, 3), (950, 2, 4)");
+
+            var positions = new WTDataBoundList<SearchFilterPosition>().LoadData().Where(p => p.FilterId == 950);
+
+            Assert.Equal(new[] { 1, 2 }, positions.Select(p => p.AppUserId).OrderBy(u => u));
         }
 
         [Fact]

@@ -74,10 +74,12 @@ namespace GalviDex.Base
         {
             using (var connection = Open())
             using (var command = CreateCommand(connection, sql, paramNames, values))
-            using (var reader = command.ExecuteReader())
+            using (var adapter = new SqliteDataAdapter(command))
             {
+                // Fill, unlike DataTable.Load, takes none of the reader's key constraints (Mono.Data.Sqlite
+                // marks each column of a compound key unique).
                 var table = new DataTable();
-                table.Load(reader);
+                adapter.Fill(table);
                 return table;
             }
         }
