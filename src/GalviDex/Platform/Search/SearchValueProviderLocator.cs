@@ -58,6 +58,8 @@ namespace GalviDex.Platform.Search
                 {
                     var entitySearchContext = DXEntitySearchContextProvider.Instance.GetEntitySearchContext(context).SwitchTo(SearchMode.SimpleSelection);
                     locator.dialogs[context] = search = DxSearchFactory.GetDxSearch(entitySearchContext, new DxFiltersMenuPermissions(false, false));
+                    // Kept until the program ends (see DXSearchLocatorBase.Get).
+                    System.Windows.Forms.Application.ApplicationExit += (_, __) => ((System.IDisposable)search).Dispose();
                 }
 
                 object picked = null;

@@ -52,7 +52,12 @@ namespace GalviDex.Base.UI.Search
         public IDXSearch Get(EntitySearchContext entitySearchContext)
         {
             if (!_searches.TryGetValue(entitySearchContext.Context, out var search))
+            {
                 _searches[entitySearchContext.Context] = search = GetDxSearch(entitySearchContext);
+                // Kept until the program ends, then disposed: Mono finalizes what is left at exit, and the
+                // finalizer of a shown popup menu's editor host fails there (exit code 255).
+                Application.ApplicationExit += (_, __) => ((IDisposable)search).Dispose();
+            }
             return search;
         }
     }
