@@ -44,7 +44,7 @@ namespace WTToolExport.Tests
             load = () => table;
             context = new EntitySearchContext(SearchContext.Machine, "Nr", new DataSourceProvider((_, plugin) => { pluginValues.Add(plugin); return load(); }),
                 new ReportTreeLocation("Machines/List"), "Nr", new IdsToPrintIdsMapper(id => "M" + id), SearchContext.Machine, new DataSourceContext("Machines"),
-                new CustomColumnFormats { new CustomColumnFormat("Length", "0.000") }) { HelpContextId = 4711 };
+                new CustomColumnFormats { new CustomColumnFormat("Length", "0.000") });
             context.SwitchTo(SearchMode.Selection);
         }
 
@@ -198,7 +198,7 @@ namespace WTToolExport.Tests
             Click("btnPrint");
             Assert.Equal("Machines/List: M1,M3", HostServices.ReportEngine.Requests.Last());
             Click("btnHelp");
-            Assert.EndsWith(": 4711", HostServices.HelpViewer.Requests.Last());
+            Assert.EndsWith(": " + (int)SearchContext.Machine, HostServices.HelpViewer.Requests.Last());
             Assert.False(Find<Button>("btnExport").Enabled);
         }
 
@@ -220,7 +220,8 @@ namespace WTToolExport.Tests
             load = () => { var t = table.Clone(); t.Rows.Add(9, "North mill", 1.0); return t; };
             plugin.SetData("South");
             WaitFor(() => view.DataRowCount == 1);
-            Assert.Equal("South", pluginValues.Last());
+            Click("btnRefresh");
+            WaitFor(() => pluginValues.Count(v => "South".Equals(v)) == 2);
             load = () => table;
             plugin.SetData(null);
             WaitFor(() => view.DataRowCount == 3);
@@ -279,7 +280,8 @@ namespace WTToolExport.Tests
             var combo = FilterPopup("ToolNr");
             Assert.StartsWith("► ", combo.Items[0].ToString());
 
-            // The Tool search opens modal; pick the tool there.
+            // The Tool search opens modal, with no Show button; pick the tool there.
+            bool showOffered = true;
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (_, __) =>
             {
@@ -287,6 +289,7 @@ namespace WTToolExport.Tests
                 var toolView = (GridView)tools?.Controls.Find("gridControl", true).OfType<GridControl>().Single().MainView;
                 if (toolView == null || toolView.DataRowCount == 0 || toolView.LoadingPanelVisible) return;
                 timer.Stop();
+                showOffered = tools.Controls.Find("btnShow", true).Single().Visible;
                 toolView.FocusedRowHandle = toolView.LocateByValue("Nr", toolNr);
                 tools.Controls.Find("btnSelect", true).OfType<Button>().Single().PerformClick();
             };
@@ -295,6 +298,7 @@ namespace WTToolExport.Tests
             Raise(combo, "OnSelectionChangeCommitted", EventArgs.Empty);
             timer.Dispose();
             Pump();
+            Assert.False(showOffered);
             Assert.All(Enumerable.Range(0, view.DataRowCount), i => Assert.Equal(toolNr, Convert.ToInt64(view.GetRowCellValue(i, "ToolNr"))));
 
             // A field with no provider gets no lookup item.

@@ -28,7 +28,7 @@ namespace GalviDex.Platform.Search
             var source = Sources[context];
             var provider = new DataSourceProvider((dataSourceContext, pluginValue) => WTDataProvider.WTDP.FillDataTable(source.Sql));
             return new EntitySearchContext(context, source.Key, provider, new ReportTreeLocation(context.ToString()), source.Key,
-                                           new IdsToPrintIdsMapper(), context, new DataSourceContext(context.ToString()), new CustomColumnFormats());
+                                           new IdsToPrintIdsMapper(), SearchContext.NONE, new DataSourceContext(context.ToString()), new CustomColumnFormats());
         }
     }
 }

@@ -50,7 +50,10 @@ namespace GalviDex.Base.UI.Search
         /// </summary>
         public string PersistentCriteria { get; set; }
 
-        public int HelpContextId { get; set; }
+        /// <summary>
+        /// The help topic of the search: its context's number.
+        /// </summary>
+        public int HelpContextId => (int)Context;
 
         /// <summary>
         /// The key of the entity to show first, then of the one last selected.
@@ -107,6 +110,7 @@ namespace GalviDex.Base.UI.Search
     public class DataSourceProvider
     {
         private readonly Func<DataSourceContext, object, object> _load;
+        private object _pluginValue;
 
         /// <param name="load">Loads the rows of a data source context, given a plug-in control's value or null.</param>
         public DataSourceProvider(Func<DataSourceContext, object, object> load)
@@ -114,13 +118,17 @@ namespace GalviDex.Base.UI.Search
             _load = load;
         }
 
+        /// <summary>
+        /// Loads with the plug-in value last given, so a reload keeps the plug-in's filter.
+        /// </summary>
         public Func<object> GetDataSourceFunc(DataSourceContext context)
         {
-            return GetDataSourceFunc(context, null);
+            return GetDataSourceFunc(context, _pluginValue);
         }
 
         public Func<object> GetDataSourceFunc(DataSourceContext context, object pluginValue)
         {
+            _pluginValue = pluginValue;
             return () => _load(context, pluginValue);
         }
     }
