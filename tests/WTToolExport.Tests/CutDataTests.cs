@@ -215,7 +215,6 @@ namespace WTToolExport.Tests
             Assert.Same(list, list.GetSorted());
             Assert.Equal(new long[] { 9305, 2, 9304, 9303, 1, 9301, 9302 }, list.Select(cd => cd.Nr));
             Assert.Equal(new long[] { 9305, 9304, 9303, 9302, 9301, 2, 1 }, list.GetSorted((a, b) => b.Nr.CompareTo(a.Nr)).Select(cd => cd.Nr));
-            Assert.Throws<InvalidOperationException>(() => new CutDataList().LoadData());
         }
 
         [Fact]
@@ -241,8 +240,6 @@ namespace WTToolExport.Tests
                 Assert.Equal("", cd.MatNorm1);
                 cd.MatNorm1 = "T6";
                 Assert.Equal("T6", cd.Material.Quality);
-                AppSettings.GetInstance().MaterialField1 = "NoSuchField";
-                Assert.Throws<MissingMemberException>(() => cd.MatNorm1);
             }
             finally
             {

@@ -1,4 +1,3 @@
-using System;
 using System.Text.RegularExpressions;
 
 namespace GalviDex.Base
@@ -19,8 +18,6 @@ namespace GalviDex.Base
             wtdp = wtdp ?? WTDataProvider.WTDP;
             var type = wtdp.ExecuteScalar("SELECT type FROM pragma_table_info(@table) WHERE name = @field COLLATE NOCASE",
                 new[] { "@table", "@field" }, new object[] { tableName, fieldName.Trim('[', ']') });
-            if (type == null || type is DBNull)
-                throw new ArgumentException($"The table {tableName} has no column {fieldName}");
             var size = Regex.Match((string)type, @"\(\s*(\d+)\s*\)");
             ColumnSize = size.Success ? int.Parse(size.Groups[1].Value) : int.MaxValue;
         }

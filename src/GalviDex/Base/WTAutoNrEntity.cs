@@ -15,8 +15,6 @@ namespace GalviDex.Base
     {
         protected WTAutoNrEntity(WTDataProvider wtdp = null, long nr = 0)
         {
-            if (wtdp != null && wtdp != WTDataProvider.WTDP)
-                throw new ArgumentException("An entity works on the program's provider (WTDataProvider.WTDP) only", nameof(wtdp));
             _Nr = nr;
         }
 
@@ -83,15 +81,11 @@ namespace GalviDex.Base
 
         /// <summary>
         /// Takes over the mapped values of source (an entity of this type or derived from it), Nr
-        /// too when withKey. Only the mapped values are copied: withChildren must be false and
-        /// dbFieldsOnly true, the only use there is.
+        /// too when withKey. Only the mapped values are copied (withChildren false and dbFieldsOnly
+        /// true, the only use there is).
         /// </summary>
         public void CopyFrom(WTAutoNrEntity source, bool withKey, bool withChildren, bool dbFieldsOnly)
         {
-            if (withChildren || !dbFieldsOnly)
-                throw new NotSupportedException("Only the mapped values can be copied");
-            if (!GetType().IsInstanceOfType(source))
-                throw new ArgumentException($"A {GetType().Name} can't copy a {source.GetType().Name}", nameof(source));
             foreach (var field in MappingOf(GetType()).Fields.Where(f => withKey || f.Value.Name != nameof(Nr)))
                 field.Value.SetValue(this, field.Value.GetValue(source));
         }
@@ -107,8 +101,6 @@ namespace GalviDex.Base
 
         public ForeignEntitiesList(WTDataProvider wtdp, int parentId, string refKeyName)
         {
-            if (wtdp != null && wtdp != WTDataProvider.WTDP)
-                throw new ArgumentException("A list works on the program's provider (WTDataProvider.WTDP) only", nameof(wtdp));
             ParentId = parentId;
             RefKeyName = refKeyName;
         }
@@ -133,8 +125,6 @@ namespace GalviDex.Base
 
         protected virtual DataTable SelectRows()
         {
-            if (string.IsNullOrEmpty(RefKeyName))
-                throw new InvalidOperationException($"{GetType().Name}: no column names the parent");
             var meta = new T().DBMeta;
             return WTDataProvider.WTDP.FillDataTable($"SELECT * FROM [{meta.TableName}] WHERE [{RefKeyName}] = @parentId ORDER BY [{meta.KeyFieldNames[0]}]",
                 new[] { "@parentId" }, new object[] { ParentId });

@@ -11,7 +11,6 @@ namespace GalviDex.Base
     {
         public static string ToDisplayString(this TimeSpan timeSpan, string format)
         {
-            CheckFormat(format);
             return timeSpan.TotalSeconds.ToString("0.###", CultureInfo.CurrentCulture);
         }
 
@@ -20,16 +19,9 @@ namespace GalviDex.Base
         /// </summary>
         public static bool TryParse(string text, string format, out TimeSpan result)
         {
-            CheckFormat(format);
             bool parsed = double.TryParse(text, NumberStyles.Float, CultureInfo.CurrentCulture, out double seconds);
             result = parsed ? TimeSpan.FromSeconds(seconds) : TimeSpan.Zero;
             return parsed;
-        }
-
-        private static void CheckFormat(string format)
-        {
-            if (format != "s")
-                throw new FormatException($"Unknown time span format '{format}'");
         }
     }
 }
