@@ -1,12 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Navigation;
 using DevExpress.XtraGrid;
@@ -14,12 +12,12 @@ using DevExpress.XtraGrid.Views.Grid;
 using DXSearch;
 using GalviDex.Base;
 using GalviDex.Base.UI.Search;
-using GalviDex.Platform.Search;
 using Xunit;
+using static WTToolExport.Tests.SearchDialogTesting;
 
 namespace WTToolExport.Tests
 {
-    /// <summary>The saved filters of the search dialog (issue 6): the Default, Public and Private accordion.</summary>
+    /// <summary>The saved filters of the search dialog: the Default, Public and Private accordion.</summary>
     public class SavedFiltersTests : IDisposable
     {
         private const SearchContext Ctx = SearchContext.Job;
@@ -29,15 +27,11 @@ namespace WTToolExport.Tests
 
         public SavedFiltersTests()
         {
-            TestDatabase.Shared.ToString();
+            SearchDialogTesting.SetUp();
             SearchFilter.GetNextPosition();
             var all = new WTDataBoundList<SearchFilter>();
             all.Load();
             all.Where(f => f.Context == Ctx).ToList().ForEach(f => f.DBDelete());
-            WTIO.LocalAppDataDirectory = Path.Combine(Path.GetTempPath(), "wttoolexport-tests-" + Path.GetRandomFileName());
-            Directory.CreateDirectory(WTIO.LocalAppDataDirectory);
-            DXSearchForm.StringSearchResultProviderLocator = new SearchValueProviderLocator<string>();
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             WTForms.MessageBoxShow = (text, caption, buttons, icon) => { messages.Add(text); return answer; };
         }
 
@@ -73,12 +67,12 @@ namespace WTToolExport.Tests
 
             var saveColour = SaveButton.BackColor;
             Resize("Name", 150);
-            Settle();
+            Pump();
             Assert.Equal(FontStyle.Bold | FontStyle.Italic, Element(mine.Id).Appearance.Pressed.FontStyleDelta);
             Assert.True(SaveButton.Enabled);
             Assert.NotEqual(saveColour, SaveButton.BackColor);
             SaveButton.PerformClick();
-            Settle();
+            Pump();
             Assert.Contains("Width=\"150\"", Stored(mine.Id).XmlInfo);
             Assert.NotEqual(FontStyle.Bold | FontStyle.Italic, Element(mine.Id).Appearance.Pressed.FontStyleDelta);
             Assert.Equal(saveColour, SaveButton.BackColor);
@@ -96,7 +90,7 @@ namespace WTToolExport.Tests
 
             if (plusOnPrivate) ContextButton(Group("Private")).PerformClick();
             else Click(Accordion.Elements.First(e => e.Name == "accordionElementAddFilter"));
-            Settle();
+            Pump();
 
             var added = Group("Private").Elements.Last();
             Assert.Equal(before + 1, Group("Private").Elements.Count);
@@ -119,7 +113,7 @@ namespace WTToolExport.Tests
             Assert.Equal("Mine", caption.Text);
             caption.Text = "Renamed";
             Invoke(caption, "OnKeyDown", new KeyEventArgs(Keys.Enter));
-            Settle();
+            Pump();
             Assert.Equal("Renamed", Stored(mine.Id).Caption);
             Assert.Equal("Renamed", Element(mine.Id).Text);
             Assert.StartsWith("Renamed (", View.ViewCaption);
@@ -130,7 +124,7 @@ namespace WTToolExport.Tests
             Assert.NotNull(Stored(mine.Id));
             answer = DialogResult.OK;
             OpenPopup(Element(mine.Id)).Items.OfType<ToolStripMenuItem>().First(i => i.Text == "Delete").PerformClick();
-            Settle();
+            Pump();
             Assert.Null(Stored(mine.Id));
             Assert.Empty(Group("Private").Elements);
 
@@ -168,7 +162,7 @@ namespace WTToolExport.Tests
 
             Click(Element(def.Id));
             Resize("Name", 150);
-            Settle();
+            Pump();
             Assert.Equal(FontStyle.Bold | FontStyle.Italic, Element(def.Id).Appearance.Pressed.FontStyleDelta);
             Assert.False(SaveButton.Enabled);
             Assert.DoesNotContain("Width=\"150\"", Stored(def.Id).XmlInfo);
@@ -202,7 +196,7 @@ namespace WTToolExport.Tests
                 TestDatabase.Shared.ToString();
             }
 
-            Settle();
+            Pump();
             Assert.Single(messages);
             Assert.StartsWith("Error happened when loading DXSearch filters!", messages[0]);
             Assert.Empty(Group("Private").Elements);
@@ -243,7 +237,7 @@ namespace WTToolExport.Tests
             form = (DXSearchForm)DxSearchFactory.GetDxSearch(context, permissions);
             form.DisplayThis(null);
             WaitFor(ready ?? (() => View.RowCount > 0 && !View.ViewCaption.StartsWith("No filter")));
-            Settle();
+            Pump();
         }
 
         private void Close()
@@ -268,7 +262,7 @@ namespace WTToolExport.Tests
         {
             AllControls(form).OfType<DataGridView>().Single().Columns.Cast<DataGridViewColumn>()
                 .Single(c => (c.Tag as DevExpress.XtraGrid.Columns.GridColumn)?.FieldName == field).Width = width;
-            Settle();
+            Pump();
         }
 
         private void Click(AccordionControlElement element)
@@ -276,7 +270,7 @@ namespace WTToolExport.Tests
             var row = Row(element);
             Invoke(row, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             Invoke(row, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-            Settle();
+            Pump();
         }
 
         private void Drag(AccordionControlElement element, AccordionControlElement target)
@@ -286,39 +280,19 @@ namespace WTToolExport.Tests
             Invoke(row, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
             Invoke(row, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, to.X, to.Y, 0));
             Invoke(row, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, to.X, to.Y, 0));
-            Settle();
+            Pump();
         }
 
         private ContextMenuStrip OpenPopup(AccordionControlElement element)
         {
             ContextButton(element).PerformClick();
-            Settle();
+            Pump();
             var popup = typeof(DXSearchForm).GetField("filterItemPopupMenu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
             return (ContextMenuStrip)popup.GetType().GetField("menu", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(popup);
         }
 
         private static void Invoke(Control control, string method, EventArgs args) =>
             typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { args.GetType() }, null).Invoke(control, new object[] { args });
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(10))
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(condition());
-        }
-
-        private static void Settle()
-        {
-            for (int i = 0; i < 10; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
 
         private static IEnumerable<Control> AllControls(Control parent) =>
             parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));

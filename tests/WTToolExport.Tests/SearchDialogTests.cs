@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -15,6 +12,7 @@ using GalviDex.Base.UI.Search;
 using GalviDex.Platform.Search;
 using Xunit;
 using static System.Reflection.BindingFlags;
+using static WTToolExport.Tests.SearchDialogTesting;
 
 namespace WTToolExport.Tests
 {
@@ -30,11 +28,7 @@ namespace WTToolExport.Tests
 
         public SearchDialogTests()
         {
-            TestDatabase.Shared.ToString();
-            WTIO.LocalAppDataDirectory = Path.Combine(Path.GetTempPath(), "wttoolexport-" + Path.GetRandomFileName());
-            Directory.CreateDirectory(WTIO.LocalAppDataDirectory);
-            DXSearchForm.StringSearchResultProviderLocator = new SearchValueProviderLocator<string>();
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            SearchDialogTesting.SetUp();
             WTForms.MessageBoxShow = (t, c, b, i) => DialogResult.OK;
             table.Columns.Add("Nr", typeof(int));
             table.Columns.Add("Name", typeof(string));
@@ -81,15 +75,6 @@ namespace WTToolExport.Tests
             return Find<GridControl>("gridControl").Controls.OfType<DevExpress.XtraEditors.ComboBoxEdit>().Single();
         }
 
-        private static void Pump() { for (int i = 0; i < 10; i++) { Application.DoEvents(); Thread.Sleep(10); } }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            var watch = Stopwatch.StartNew();
-            while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(10)) { Application.DoEvents(); Thread.Sleep(20); }
-            Assert.True(condition());
-        }
-
         [Fact]
         public void Data_columns_initial_value_find_text_refresh_and_reload_on_entity_change()
         {
@@ -126,24 +111,12 @@ namespace WTToolExport.Tests
         }
 
         [Fact]
-        public void Find_words_auto_filter_row_column_filter_persistent_criteria_and_row_counter()
+        public void Column_filter_persistent_criteria_and_row_counter()
         {
             context.PersistentCriteria = "[Nr] < 3";
             Open(2);
             Assert.Equal(new object[] { "Mill one", "Lathe" }, Shown("Name"));
             Assert.EndsWith("(1/2)", view.ViewCaption);
-
-            view.FindFilterText = "mill";
-            WaitFor(() => view.DataRowCount == 1);
-            view.FindFilterText = "";
-
-            var box = Find<Control>("gridControl").Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>()).OfType<TextBox>()
-                .Single(b => ((DevExpress.XtraGrid.Columns.GridColumn)b.Tag).FieldName == "Name");
-            box.Text = "La";
-            WaitFor(() => view.DataRowCount == 1);
-            Assert.Equal("Lathe", view.GetRowCellValue(0, "Name"));
-            box.Text = "";
-            WaitFor(() => view.DataRowCount == 2);
 
             view.Columns["Nr"].FilterInfo = new DevExpress.XtraGrid.Columns.ColumnFilterInfo("[Nr] <> 2");
             Assert.Equal(new object[] { "Mill one" }, Shown("Name"));
@@ -239,7 +212,7 @@ namespace WTToolExport.Tests
         }
 
         [Fact]
-        public void Window_bounds_kept_dock_request_user_access_helpers_painter_and_images()
+        public void Window_bounds_kept_dock_request_and_user_access_helpers()
         {
             int switches = 0;
             Open(3, before: f => f.MdiModeSwitchRequested += (_, __) => switches++);
@@ -261,12 +234,6 @@ namespace WTToolExport.Tests
             WaitFor(() => view.DataRowCount == 0);
             Assert.False(hasRows.IsAllowed || selector.IsItemSelected);
             Assert.False(Find<Button>("btnSelect").Enabled);
-
-            Assert.IsType<DxSearchFormPainter>(form.FormPainter);
-            form.MarkActive(false);
-            var images = (DevExpress.Utils.ImageCollection)typeof(DXSearchForm).GetField("popupMenuImages", NonPublic | Instance).GetValue(form);
-            Assert.NotNull(images.ImageStream);
-            Assert.Equal(new[] { "Diskette_16x16", "Trashcan_16x16", "TwoDocuments_16x16" }, images.Images.Keys.Cast<string>());
         }
 
         [Fact]

@@ -1,5 +1,11 @@
+using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using DXSearch;
 using GalviDex.Base;
+using GalviDex.Platform.Search;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -33,6 +39,51 @@ namespace WTToolExport.Tests
                 }
                 WTDataProvider.WTDP = _shared;
                 return _shared;
+            }
+        }
+    }
+
+    /// <summary>
+    /// What the tests of the search dialog share: their set-up and waiting for the dialog's messages.
+    /// </summary>
+    public static class SearchDialogTesting
+    {
+        /// <summary>
+        /// The sample database, an app-data folder of the test's own (for its layout files), the
+        /// string lookup's locator and a Windows Forms synchronization context.
+        /// </summary>
+        public static void SetUp()
+        {
+            TestDatabase.Shared.ToString();
+            WTIO.LocalAppDataDirectory = Path.Combine(Path.GetTempPath(), "wttoolexport-tests-" + Path.GetRandomFileName());
+            Directory.CreateDirectory(WTIO.LocalAppDataDirectory);
+            DXSearchForm.StringSearchResultProviderLocator = new SearchValueProviderLocator<string>();
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        }
+
+        /// <summary>
+        /// Handles the window messages until the condition holds, 10 seconds at most, and asserts it.
+        /// </summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!condition() && watch.Elapsed < TimeSpan.FromSeconds(10))
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(condition());
+        }
+
+        /// <summary>
+        /// Handles the window messages for about 100 ms.
+        /// </summary>
+        public static void Pump()
+        {
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
             }
         }
     }

@@ -1,8 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -13,6 +11,7 @@ using GalviDex.Platform.Search;
 using GalviDex.SDKx32.UI.Controls;
 using GalviDex.WTToolExport;
 using Xunit;
+using static WTToolExport.Tests.SearchDialogTesting;
 
 namespace WTToolExport.Tests
 {
@@ -27,11 +26,7 @@ namespace WTToolExport.Tests
 
         public ToolPreviewPanelsTests()
         {
-            var _ = TestDatabase.Shared;
-            WTIO.LocalAppDataDirectory = Path.Combine(Path.GetTempPath(), "wttoolexport-tests-" + Path.GetRandomFileName());
-            Directory.CreateDirectory(WTIO.LocalAppDataDirectory);
-            DXSearchForm.StringSearchResultProviderLocator = new SearchValueProviderLocator<string>();
-            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            SearchDialogTesting.SetUp();
         }
 
         public void Dispose()
@@ -89,12 +84,7 @@ namespace WTToolExport.Tests
             search.Close();
             ((Button)main.Controls.Find(button, true).Single()).PerformClick();
             var view = SearchView;
-            var watch = Stopwatch.StartNew();
-            while (view.DataRowCount == 0 && watch.Elapsed < TimeSpan.FromSeconds(10))
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
+            WaitFor(() => view.DataRowCount > 0);
         }
 
         private GridView SearchView => (GridView)((GridControl)search.Form.Controls.Find("gridControl", true).Single()).MainView;
@@ -109,10 +99,6 @@ namespace WTToolExport.Tests
         [Fact]
         public void The_focused_tool_shows_its_values_drawing_parts_cut_data_and_duplicates_and_another_tool_redraws()
         {
-            // Tool 42's drawing as sample.sql sets it (another test changes it).
-            var png = new MemoryStream();
-            new System.Drawing.Bitmap(40, 20).Save(png, System.Drawing.Imaging.ImageFormat.Png);
-            TestDatabase.Shared.ExecuteNonQuery("UPDATE Tools SET Drawing = @d WHERE Nr = 42", new[] { "@d" }, new object[] { png.ToArray() });
             OpenSearch("btnTool");
             Focus("Nr", 42);
 

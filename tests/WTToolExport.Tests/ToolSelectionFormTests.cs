@@ -181,30 +181,20 @@ namespace WTToolExport.Tests
         public void The_tabs_show_drawing_tool_data_parts_cut_data_and_duplicates_of_the_current_tool()
         {
             Fresh();
-            var db = TestDatabase.Shared;
-            var png = Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAABAAAAAQCAYAAAAf8/9hAAAAEklEQVR42mNgGAWjYBSMAggAAAQQAAGvRYgsAAAAAElFTkSuQmCC");
-            db.ExecuteNonQuery("UPDATE Tools SET Drawing = @d WHERE Nr = 42", new[] { "@d" }, new object[] { png });
-            try
+            Open("42", f =>
             {
-                Open("42", f =>
-                {
-                    var tabs = F<TabControl>(f, "tabsToolDetails");
-                    Assert.NotNull(F<PictureBox>(f, "picToolDrawing").Image);
-                    tabs.SelectedIndex = 1;
-                    Assert.Equal("16", F<ToolDataPanel>(f, "pnlToolData").Controls[0].Controls["txtD"].Text);
-                    Assert.Equal(2, F<DataGridView>(f, "dgvToolParts").Rows.Count);
-                    tabs.SelectedIndex = 2;
-                    Assert.Equal(2, F<DataGridView>(f, "dgvCutData").Rows.Count);
-                    tabs.SelectedIndex = 3;
-                    var duplos = F<GalviDex.Platform.Controls.WTProcess.ToolDuplosDgvControl>(f, "toolDuplos").dgvDuplos;
-                    Assert.Equal(new[] { 501, 502 }, duplos.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells["colID"].Value)).OrderBy(i => i));
-                    tabs.SelectedIndex = 0;
-                });
-            }
-            finally
-            {
-                db.ExecuteNonQuery("UPDATE Tools SET Drawing = NULL WHERE Nr = 42");
-            }
+                var tabs = F<TabControl>(f, "tabsToolDetails");
+                Assert.NotNull(F<PictureBox>(f, "picToolDrawing").Image);
+                tabs.SelectedIndex = 1;
+                Assert.Equal("16", F<ToolDataPanel>(f, "pnlToolData").Controls[0].Controls["txtD"].Text);
+                Assert.Equal(2, F<DataGridView>(f, "dgvToolParts").Rows.Count);
+                tabs.SelectedIndex = 2;
+                Assert.Equal(2, F<DataGridView>(f, "dgvCutData").Rows.Count);
+                tabs.SelectedIndex = 3;
+                var duplos = F<GalviDex.Platform.Controls.WTProcess.ToolDuplosDgvControl>(f, "toolDuplos").dgvDuplos;
+                Assert.Equal(new[] { 501, 502 }, duplos.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToInt32(r.Cells["colID"].Value)).OrderBy(i => i));
+                tabs.SelectedIndex = 0;
+            });
         }
 
         [Fact]
