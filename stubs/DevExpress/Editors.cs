@@ -210,7 +210,6 @@ namespace DevExpress.XtraEditors.Controls
 
     public class EditorButton
     {
-        public EditorButton() : this(ButtonPredefines.Ellipsis) { }
         public EditorButton(ButtonPredefines kind) { Kind = kind; }
 
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
@@ -233,9 +232,8 @@ namespace DevExpress.XtraEditors.Controls
         public string ToolTip { get; set; }
         public object Tag { get; set; }
 
-        internal string DisplayText => !string.IsNullOrEmpty(Caption) ? Caption
-            : Kind == ButtonPredefines.Left ? "\u25C4" : Kind == ButtonPredefines.Right ? "\u25BA" : Kind == ButtonPredefines.OK ? "OK"
-            : Kind == ButtonPredefines.Close || Kind == ButtonPredefines.Delete || Kind == ButtonPredefines.Clear ? "x" : "...";
+        /// <summary>The caption, or the arrow of Left (the only kind used).</summary>
+        internal string DisplayText => !string.IsNullOrEmpty(Caption) ? Caption : "\u25C4";
     }
 
     public class ButtonPressedEventArgs : EventArgs

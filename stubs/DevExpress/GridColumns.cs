@@ -102,7 +102,7 @@ namespace DevExpress.XtraGrid.Columns
         public ColumnSortOrder SortOrder { get => sortOrder; set { sortOrder = value; View?.OnColumnSortChanged(); } }
         internal void SetSortCore(int index, ColumnSortOrder order) { sortIndex = index; sortOrder = order; }
 
-        public int GroupIndex { get => groupIndex; set { groupIndex = value; View?.OnColumnGroupChanged(); } }
+        public int GroupIndex => groupIndex;
         internal void SetGroupIndexCore(int index) { groupIndex = index; }
 
         public ColumnFilterInfo FilterInfo

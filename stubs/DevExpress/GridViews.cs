@@ -25,11 +25,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
-        {
-            PrevFocusedRowHandle = prevFocusedRowHandle; FocusedRowHandle = focusedRowHandle;
-        }
-        public int PrevFocusedRowHandle { get; }
+        public FocusedRowChangedEventArgs(int focusedRowHandle) { FocusedRowHandle = focusedRowHandle; }
         public int FocusedRowHandle { get; }
     }
     public delegate void FocusedRowChangedEventHandler(object sender, FocusedRowChangedEventArgs e);
@@ -334,7 +330,7 @@ namespace DevExpress.XtraGrid.Views.Base
             focusedRow = GetDataRow(handle);
             if (syncGrid && IsAttached) SyncGridCurrentCell();
             if (handle != prevHandle || focusedRow != prevRow)
-                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prevHandle, handle));
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(handle));
         }
 
         private void SyncGridCurrentCell()
@@ -467,13 +463,6 @@ namespace DevExpress.XtraGrid.Views.Base
 
         #region sorting and grouping
         internal void OnColumnSortChanged() { if (IsAttached && suppressGridEvents == 0) RunDataChange(() => { ApplySortCore(); SyncGridColumns(); }); }
-
-        internal void OnColumnGroupChanged()
-        {
-            if (suppressGridEvents > 0) return;
-            OnColumnSortChanged();
-            EndGrouping?.Invoke(this, EventArgs.Empty);
-        }
 
         private void ApplySortCore()
         {

@@ -50,29 +50,13 @@ namespace DevExpress.XtraLayout
         internal LayoutControl Owner => Parent?.Owner ?? (this as LayoutControlGroup)?.OwnerControl;
         protected void Changed() => Owner?.Relayout();
 
-        /// <summary>Moves this item next to the target (to its left/right in its row, or to a row above/below).</summary>
+        /// <summary>Moves this item to the right of the target in its row (Right is the only insert type passed).</summary>
         public void Move(BaseLayoutItem target, InsertType insertType, MoveType moveType)
         {
             var group = target.Parent ?? (LayoutControlGroup)target;
             Parent?.Items.Remove(this);
-            var others = group.Items.ToList();
-            Point p;
-            switch (insertType)
-            {
-                case InsertType.Right:
-                    foreach (var o in others.Where(o => o.Y == target.Y && o.X > target.X)) o.location.X += 2;
-                    p = new Point(target.X + 1, target.Y); break;
-                case InsertType.Left:
-                    foreach (var o in others.Where(o => o.Y == target.Y && o.X >= target.X)) o.location.X += 1;
-                    p = new Point(target.X - 1, target.Y); break;
-                case InsertType.Top:
-                    foreach (var o in others.Where(o => o.Y >= target.Y)) o.location.Y += 1;
-                    p = new Point(0, target.Y - 1); break;
-                default:
-                    foreach (var o in others.Where(o => o.Y > target.Y)) o.location.Y += 2;
-                    p = new Point(0, target.Y + 1); break;
-            }
-            location = p;
+            foreach (var o in group.Items.Where(o => o.Y == target.Y && o.X > target.X)) o.location.X += 2;
+            location = new Point(target.X + 1, target.Y);
             group.Items.Add(this);
         }
 

@@ -1,6 +1,6 @@
-// Stand-in for DevExpress Skins / LookAndFeel / XtraForm painting (commercial, not available here): plain
-// objects that record skin names. There is no skin painting; the window title bar is the host's own.
-// Only the members this project calls.
+// Stand-in for DevExpress Skins / LookAndFeel / XtraForm painting (commercial, not available here), and for
+// the in-house skin assembly's WTVS2013LightSkin (not available here either): plain objects that record skin
+// names. There is no skin painting; the window title bar is the host's own. Only the members this project calls.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -24,7 +24,6 @@ namespace DevExpress.Skins
 
         public bool RegisterAssembly(Assembly assembly)
         {
-            if (assembly == null) return false;
             if (!assemblies.Contains(assembly)) assemblies.Add(assembly);
             return true;
         }
@@ -57,10 +56,9 @@ namespace DevExpress.Skins.XtraForm
     /// </summary>
     public class FormPainter
     {
-        public FormPainter(Control owner, ISkinProvider provider) { Owner = owner; Provider = provider; }
+        public FormPainter(Control owner, ISkinProvider provider) { Owner = owner; }
 
         public Control Owner { get; }
-        public ISkinProvider Provider { get; }
         public string Text => Owner?.Text ?? "";
         public virtual Rectangle CaptionBounds => new Rectangle(0, 0, Owner?.Width ?? 0, SystemInformation.CaptionHeight);
         public virtual Rectangle TextBounds => Rectangle.Inflate(CaptionBounds, -4, 0);

@@ -23,8 +23,6 @@ namespace DevExpress.Utils
         public bool UseForeColor { get; set; }
         public bool UseFont { get; set; }
         public bool UseBorderColor { get; set; }
-        public bool UseTextOptions { get; set; }
-        public bool UseImage { get; set; }
     }
 
     /// <summary>Plain appearance settings; the stand-in controls read only a few of them.</summary>
@@ -41,7 +39,6 @@ namespace DevExpress.Utils
         private void OnChanged() => Changed?.Invoke(this, EventArgs.Empty);
 
         public Color BackColor { get => backColor; set { backColor = value; OnChanged(); } }
-        public Color BackColor2 { get; set; }
         public Color ForeColor { get => foreColor; set { foreColor = value; OnChanged(); } }
         public Color BorderColor { get; set; }
         public Font Font { get => font; set { font = value; OnChanged(); } }
@@ -51,7 +48,7 @@ namespace DevExpress.Utils
         public void Assign(AppearanceObject source)
         {
             if (source == null) return;
-            BackColor = source.BackColor; BackColor2 = source.BackColor2; ForeColor = source.ForeColor;
+            BackColor = source.BackColor; ForeColor = source.ForeColor;
             BorderColor = source.BorderColor; Font = source.Font; FontStyleDelta = source.FontStyleDelta;
             Options.UseBackColor = source.Options.UseBackColor; Options.UseForeColor = source.Options.UseForeColor;
             Options.UseFont = source.Options.UseFont; Options.UseBorderColor = source.Options.UseBorderColor;
@@ -113,20 +110,8 @@ namespace DevExpress.Utils
         public void InsertImage(Image image, string name, Type resourceType, int index)
         {
             if (image == null) return;
-            if (index < 0 || index >= imageList.Images.Count) imageList.Images.Add(name, image);
-            else
-            {
-                // ImageList has no Insert: rebuild the list with the image at its index.
-                var keys = new string[imageList.Images.Count];
-                var images = new Image[imageList.Images.Count];
-                for (int i = 0; i < images.Length; i++) { images[i] = imageList.Images[i]; keys[i] = imageList.Images.Keys[i]; }
-                imageList.Images.Clear();
-                for (int i = 0; i <= images.Length; i++)
-                {
-                    if (i == index) imageList.Images.Add(name, image);
-                    if (i < images.Length) imageList.Images.Add(keys[i], images[i]);
-                }
-            }
+            // The designer inserts into an empty list in order: index is always the next place.
+            imageList.Images.Add(name, image);
         }
 
         public void BeginInit() { }
