@@ -7,7 +7,7 @@ dotnet build WTToolExport.slnx -nologo -v q -clp:ErrorsOnly
 rm -f out/test-results.xml
 run=(mono out/tests/runner/xunit.console.exe out/tests/WTToolExport.Tests.dll -noshadow -xml out/test-results.xml)
 if [ -z "${DISPLAY:-}" ]; then run=(xvfb-run -a "${run[@]}"); fi
-MONO_IOMAP=all "${run[@]}" || true
+MONO_IOMAP=all FONTCONFIG_FILE="$PWD/out/fonts.conf" "${run[@]}" || true
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET
 try:
