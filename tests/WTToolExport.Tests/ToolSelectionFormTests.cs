@@ -178,6 +178,20 @@ namespace WTToolExport.Tests
         }
 
         [Fact]
+        public void A_cancelled_material_dialog_keeps_the_list_of_all_materials()
+        {
+            Fresh();
+            Open("", f =>
+            {
+                var materials = MaterialForm.GetInstance(MaterialFormPreviewMode.SelectOnly);
+                Within(materials, () => F<Button>(materials, "btnEsc").PerformClick());
+                F<Button>(f, "btnSearchMaterial").PerformClick();
+                Assert.True(F<CheckBox>(f, "chkAllMaterials").Checked);
+                Assert.Equal(new[] { 12, 42 }, Ids(f).OrderBy(i => i));
+            });
+        }
+
+        [Fact]
         public void The_tabs_show_drawing_tool_data_parts_cut_data_and_duplicates_of_the_current_tool()
         {
             Fresh();

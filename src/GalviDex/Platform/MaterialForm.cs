@@ -29,8 +29,8 @@ namespace GalviDex.Platform
 
     /// <summary>
     /// Lists the material classes (table MatClasses), the one of the user's last DMC chosen; OK
-    /// commits the chosen class through DataCommitted. The subscribers of DataCommitted are
-    /// dropped when the dialog closes, so each opening has its own.
+    /// commits the chosen class through DataCommitted, closing otherwise commits none (null). The
+    /// subscribers of DataCommitted are dropped when the dialog closes, so each opening has its own.
     /// </summary>
     public class MaterialForm : WTForm
     {
@@ -92,6 +92,8 @@ namespace GalviDex.Platform
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
+            if (DialogResult != DialogResult.OK)
+                DataCommitted?.Invoke(this, new MaterialFormResult(null));
             DataCommitted = null;
             base.OnFormClosed(e);
         }
