@@ -44,7 +44,6 @@ namespace WTToolExport.Tests
                 p.SetValue(WTSearchFormBase.AppUserSel, null);
             Setting("ToolSelectionForm_AutoFilter", false);
             Setting("dgvTools_SortedColumnIndex", -1);
-            AppSettings.GetInstance().TrackTools = true;
             var app = typeof(SelectionForm).Assembly.GetType("GalviDex.WTToolExport.WTToolExportApp");
             ((WTToolExportConfig)app.GetField("Cfg").GetValue(null)).VALVIVIAMode = valvivia;
         }
@@ -189,6 +188,13 @@ namespace WTToolExport.Tests
                 Assert.True(F<CheckBox>(f, "chkAllMaterials").Checked);
                 Assert.Equal(new[] { 12, 42 }, Ids(f).OrderBy(i => i));
             });
+        }
+
+        [Fact]
+        public void All_stock_states_can_be_ticked_when_the_config_tracks_tools()
+        {
+            Fresh();
+            Open("", f => Assert.True(F<CheckBox>(f, "chkAllStates").Enabled));   // TrackTools in the tests' App.config
         }
 
         [Fact]

@@ -7,8 +7,8 @@ namespace GalviDex.Base
     {
         /// <summary>
         /// Whether the tools' stock states are tracked; only then may the tool selection show
-        /// the tools of all states at once.
+        /// the tools of all states at once (appSetting TrackTools, default false).
         /// </summary>
-        public bool TrackTools { get; set; }
+        public bool TrackTools { get; } = bool.Parse(Setting(nameof(TrackTools), "false"));
     }
 }
