@@ -44,7 +44,6 @@ namespace WTToolExport.Tests
                 p.SetValue(WTSearchFormBase.AppUserSel, null);
             Setting("ToolSelectionForm_AutoFilter", false);
             Setting("dgvTools_SortedColumnIndex", -1);
-            AppSettings.GetInstance().TrackTools = true;
             var app = typeof(SelectionForm).Assembly.GetType("GalviDex.WTToolExport.WTToolExportApp");
             ((WTToolExportConfig)app.GetField("Cfg").GetValue(null)).VALVIVIAMode = valvivia;
         }
@@ -175,6 +174,27 @@ namespace WTToolExport.Tests
                 Assert.Equal("N1", F<TextBox>(f, "txtMatClassDMC").Text);
                 Assert.Equal(new[] { 42 }, Ids(f));                             // cut data for aluminium
             });
+        }
+
+        [Fact]
+        public void A_cancelled_material_dialog_keeps_the_list_of_all_materials()
+        {
+            Fresh();
+            Open("", f =>
+            {
+                var materials = MaterialForm.GetInstance(MaterialFormPreviewMode.SelectOnly);
+                Within(materials, () => F<Button>(materials, "btnEsc").PerformClick());
+                F<Button>(f, "btnSearchMaterial").PerformClick();
+                Assert.True(F<CheckBox>(f, "chkAllMaterials").Checked);
+                Assert.Equal(new[] { 12, 42 }, Ids(f).OrderBy(i => i));
+            });
+        }
+
+        [Fact]
+        public void All_stock_states_can_be_ticked_when_the_config_tracks_tools()
+        {
+            Fresh();
+            Open("", f => Assert.True(F<CheckBox>(f, "chkAllStates").Enabled));   // TrackTools in the tests' App.config
         }
 
         [Fact]
