@@ -115,6 +115,9 @@ namespace DXSearch
         private bool AreColumnsConfigured;
         private string ActiveFilterStringWithMacros;
         private SearchFilter lastAppliedFilter;
+        private KeyEventHandler captionEditKeyDown;
+        private EventHandler previewRedrawOnFilterChanged;
+        private DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler previewRedrawOnFocusedRowChanged;
         private System.Drawing.Color originalBtnSaveBackColor;
         private bool IsUpdatingGridViewData;
         private System.Drawing.FontStyle searchFilterChangedStyle = System.Drawing.FontStyle.Bold | System.Drawing.FontStyle.Italic;
@@ -259,10 +262,10 @@ namespace DXSearch
 
             // Data changes for this entity context reload at once while visible. While hidden they
             // only set a flag, and the reload happens on the next show, so hidden forms do no work
-            // for each change.
+            // for each change. A disposed form stops listening.
             void SetupDataReloadOnExternalDataChange()
             {
-                EntityChangeObserver.DataChanged += async (context, sender, id, mode, state) =>
+                EntityDataChangedEventHandler onDataChanged = async (context, sender, id, mode, state) =>
                 {
                     // Changes raised for other entity contexts are ignored.
                     if (context != EntitySearchContext.GetEntityContext(SearchContext))
@@ -279,6 +282,8 @@ namespace DXSearch
                         IsDataChangedExternally = true;
                     }
                 };
+                EntityChangeObserver.DataChanged += onDataChanged;
+                Disposed += (_, __) => EntityChangeObserver.DataChanged -= onDataChanged;
                 VisibleChanged += async (formObject, __) =>
                 {
                     if (((Control)formObject).Visible && IsDataChangedExternally)
@@ -381,9 +386,10 @@ namespace DXSearch
                 }
 
                 barItemCaptionEdit.EditValue = filter.Caption;
-                // A new KeyDown handler is added each time the context button is clicked, so after
-                // several openings Enter runs HandleExitFromCaptionEdit once per handler added.
-                barItemCaptionEdit.Edit.KeyDown += (buttonEditObject, eventArgs) =>
+                // The KeyDown handler of an earlier opening is replaced, so Enter runs
+                // HandleExitFromCaptionEdit once.
+                barItemCaptionEdit.Edit.KeyDown -= captionEditKeyDown;
+                captionEditKeyDown = (buttonEditObject, eventArgs) =>
                 {
                     // 13 is the key value of Enter; other keys only edit the text.
                     if (eventArgs.KeyValue != 13)
@@ -399,6 +405,7 @@ namespace DXSearch
 
                     HandleExitFromCaptionEdit(buttonEditControl);
                 };
+                barItemCaptionEdit.Edit.KeyDown += captionEditKeyDown;
                 filterItemPopupMenu.Tag = accordionElement.Tag;
                 barItemCaptionEdit.Edit.Tag = accordionElement.Tag;
                 filterItemPopupMenu.ShowPopup(Cursor.Position);
@@ -472,13 +479,13 @@ namespace DXSearch
         private void TranslateColumns()
         {
             // Visible columns are translated at once so the user sees translated headers; the
-            // hidden ones are translated on a worker thread afterwards.
+            // hidden ones are translated afterwards, on the UI thread that owns the grid.
             translator.Translate(searchGridView.VisibleColumns.ToArray());
-            // Translate invisible columns from background thread
-            System.Threading.Tasks.Task.Run(() =>
+            // Translate invisible columns once the current message is handled
+            BeginInvoke((Action)(() =>
             {
                 translator.Translate(searchGridView.Columns.Where((c) => !c.Visible).ToArray());
-            });
+            }));
         }
 
         private void ApplyCustomColumnFormats()
@@ -677,7 +684,8 @@ namespace DXSearch
             // reloads data by new data provider
             if (IsPluginDataInitEnded) btnRefresh_Click(this, EventArgs.Empty);
 
-            var isInMdiMode = mdiParent != null;
+            // A modal view is a top-level dialog owned by the parent, never its MDI child.
+            var isInMdiMode = mdiParent != null && !ModalView;
 
             this.ShowInTaskbar = this.ShowIcon = this.MaximizeBox = !isInMdiMode;
 
@@ -686,7 +694,7 @@ namespace DXSearch
                 DevExpress.Skins.SkinManager.EnableMdiFormSkins();
             }
 
-            MdiParent = mdiParent;
+            MdiParent = isInMdiMode ? mdiParent : null;
             // Once the form has been shown inside an MDI parent, switching stays allowed even
             // after it becomes floating.
             isMdiSwitchingAllowed |= isInMdiMode;
@@ -700,7 +708,7 @@ namespace DXSearch
                 ShowIcon = false;
                 // ShowDialog blocks until closed, so Activate and the browse request below run
                 // only after a modal view ends.
-                ShowDialog(MdiParent);
+                ShowDialog(mdiParent);
             }
             else
             {
@@ -751,6 +759,8 @@ namespace DXSearch
             if (this._initialMinimumSize.IsEmpty) this._initialMinimumSize = this.MinimumSize;
 
             this.pnlPreview.Controls.Clear();
+            this.searchGridView.ColumnFilterChanged -= previewRedrawOnFilterChanged;
+            this.searchGridView.FocusedRowChanged -= previewRedrawOnFocusedRowChanged;
             this.previewPanelSplitter.Visibility = previewPanel != null ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
 
             if (previewPanel != null)
@@ -769,14 +779,14 @@ namespace DXSearch
                 this.previewLayoutControlItem.MinSize = DevExpress.Utils.Extensions.SizeExtensions.WithWidth(previewPanel.Panel.MinimumSize, previewPanel.Panel.MinimumSize.Width + this.pnlPreview.Location.X * 2 + 24);
                 this.pnlPreview.Controls.Add(previewPanel.Panel);
 
-                // These handlers are added on each call and never removed, so setting a preview
-                // more than once leaves earlier panels subscribed.
-                this.searchGridView.ColumnFilterChanged += (sender, args) =>
+                // These handlers replace those of an earlier call (removed above), so only the
+                // current panel is redrawn.
+                this.searchGridView.ColumnFilterChanged += previewRedrawOnFilterChanged = (sender, args) =>
                 {
                     previewPanel.PossibleNeedRedraw(new GalviDex.Base.SearchValueEventArgs<object>(this.searchGridView.GetFocusedRowCellValue(this.EntitySearchContext.KeyFieldName)));
                 };
 
-                this.searchGridView.FocusedRowChanged += (sender, args) =>
+                this.searchGridView.FocusedRowChanged += previewRedrawOnFocusedRowChanged = (sender, args) =>
                 {
                     previewPanel.PossibleNeedRedraw(new GalviDex.Base.SearchValueEventArgs<object>(this.searchGridView.GetFocusedRowCellValue(this.EntitySearchContext.KeyFieldName)));
                 };
@@ -862,8 +872,7 @@ namespace DXSearch
                     this.EntitySearchContext.Value = searchGridView.FocusedValue;
                 }
 
-                // Without a provider the finally block still ends a data update that was never
-                // begun here.
+                // Without a provider there is nothing to load.
                 if (dataSourceFunc == null)
                 {
                     return;
@@ -892,7 +901,11 @@ namespace DXSearch
             }
             finally
             {
-                searchGridView.EndDataUpdate();
+                // Ends only a data update begun above, none without a provider or after a failed fetch.
+                if (IsUpdatingGridViewData)
+                {
+                    searchGridView.EndDataUpdate();
+                }
                 IsUpdatingGridViewData = false;
                 log.Debug("    ...data update for gridview finished");
                 searchGridView.LoadingPanelVisible = false;
@@ -905,18 +918,16 @@ namespace DXSearch
         /// <summary>
         /// The persistent criteria is always combined with the user's filter. The filter string
         /// with macros is stored for saving before the macros are expanded; only on successful
-        /// expansion is the filter replaced, and that replacement is built from the text taken
-        /// before the persistent criteria was added.
+        /// expansion is the filter replaced, by the combined text with its macros expanded.
         /// </summary>
         private void SearchGridViewOnSubstituteFilter(object sender, DevExpress.Data.SubstituteFilterEventArgs e)
         {
-            string str = e.Filter.ToString();
-            
             if (!string.IsNullOrWhiteSpace(this.PersistentCriteria))
             {
                 e.Filter = DevExpress.Data.Filtering.CriteriaOperator.And(e.Filter, this.PersistentCriteriaOperator);
             }
             
+            string str = e.Filter.ToString();
             this.ActiveFilterStringWithMacros = e.Filter.LegacyToString();
             if (SettingsMacros.TryReplaceMacros(ref str))
             {

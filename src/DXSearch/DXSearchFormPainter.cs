@@ -46,14 +46,16 @@ namespace DXSearch
             }
 
             IsOwnerActivated = owner.IsOwnerFormActive();
-            // A static event: every painter subscribes and the handler is never removed, so each
-            // painter stays referenced by it.
-            GalviDex.Base.WTForm.WTFormActivated += (sender, _) =>
+            // A static event: every painter subscribes, and unsubscribes when its owner is disposed,
+            // so no closed form stays referenced by it.
+            EventHandler onWTFormActivated = (sender, _) =>
             {   //Some forms like contextMenus/ footnote-tooltips (i.e. DevExpress.XtraEditors.LabelControl) change form title to active only when clicked on. 
                 // So we need to capture when other forms are clicked and deactivate the title
                 if (IsOwnerActivated && sender != Owner) HandleChangeActivated(false);
                 else if (!IsOwnerActivated && sender == Owner) HandleChangeActivated(true);
             };
+            GalviDex.Base.WTForm.WTFormActivated += onWTFormActivated;
+            owner.Disposed += (_, __) => GalviDex.Base.WTForm.WTFormActivated -= onWTFormActivated;
 
         }
 
@@ -105,9 +107,8 @@ namespace DXSearch
             var r = RectangleHelper.GetCenterBounds(TextBounds, new Size(TextBounds.Width, app.CalcDefaultTextSize(cache.Graphics).Height));
 
             DrawTextShadow(cache, app, r);
-            // The fore colour comes from the form's real active state, while the background
-            // follows IsOwnerActivated, so the two can briefly disagree.
-            cache.DrawString(txt, wtSkin.HeaderFont, Owner.IsOwnerFormActive() ? wtSkin.ActiveHeaderForeColor : wtSkin.InactiveHeaderForeColor,
+            // The fore colour follows IsOwnerActivated, like the background.
+            cache.DrawString(txt, wtSkin.HeaderFont, IsOwnerActivated ? wtSkin.ActiveHeaderForeColor : wtSkin.InactiveHeaderForeColor,
                 r, app.GetStringFormat());
         }
 

@@ -122,6 +122,10 @@ namespace WTToolExport.Tests
             Assert.Equal(new object[] { "Mill one" }, Shown("Name"));
             view.FocusedRowHandle = 0;
             Assert.EndsWith("(1/1)", view.ViewCaption);
+
+            // A macro in the user's filter keeps the persistent criteria.
+            view.Columns["Nr"].FilterInfo = new DevExpress.XtraGrid.Columns.ColumnFilterInfo("[Nr] <> {WTUserId}");
+            Assert.Equal(new object[] { "Lathe" }, Shown("Name"));
         }
 
         [Fact]
@@ -150,6 +154,25 @@ namespace WTToolExport.Tests
             Assert.Equal(1, cancelled);
             Assert.False(form.Visible);
 
+            // Modal over an MDI parent, as the main window opens it: a dialog owned by the parent.
+            using (var parent = new Form { IsMdiContainer = true })
+            using (var timer = new Timer { Interval = 50 })
+            {
+                parent.Show();
+                timer.Tick += (_, __) =>
+                {
+                    if (!form.Visible || view.DataRowCount != 3 || view.LoadingPanelVisible) return;
+                    timer.Stop();
+                    view.FocusedRowHandle = 0;
+                    Click("btnSelect");
+                };
+                timer.Start();
+                form.ModalView = true;
+                form.DisplayThis(parent);
+                form.ModalView = false;
+            }
+            Assert.Equal(new object[] { 2, 3, 1 }, picked);
+
             Open(3);
             form.SelectByValue(2);
             Click("btnShow");
@@ -159,7 +182,7 @@ namespace WTToolExport.Tests
             form.GoPrev();
             Assert.Equal(new object[] { 3, 3, 2 }, browsed);
             Assert.True(form.Visible);
-            Assert.Equal(new object[] { 2, 3 }, picked);
+            Assert.Equal(new object[] { 2, 3, 1 }, picked);
         }
 
         [Fact]
@@ -213,9 +236,10 @@ namespace WTToolExport.Tests
         }
 
         [Fact]
-        public void Window_bounds_kept_dock_request_and_user_access_helpers()
+        public void Window_bounds_kept_dock_request_user_access_helpers_and_a_disposed_dialog_stops_listening()
         {
             int switches = 0;
+            var activationHandlers = ActivationHandlers();
             Open(3, before: f => f.MdiModeSwitchRequested += (_, __) => switches++);
             var bounds = new System.Drawing.Rectangle(40, 30, 900, 640);
             form.Bounds = bounds;
@@ -235,7 +259,17 @@ namespace WTToolExport.Tests
             WaitFor(() => view.DataRowCount == 0);
             Assert.False(hasRows.IsAllowed || selector.IsItemSelected);
             Assert.False(Find<Button>("btnSelect").Enabled);
+
+            // The title painter of a disposed dialog no longer listens to other windows' activation.
+            form.HideOnClose = false;
+            form.Close();
+            form.Dispose();
+            form = null;
+            Assert.Equal(activationHandlers, ActivationHandlers());
         }
+
+        private static int ActivationHandlers() =>
+            ((Delegate)typeof(WTForm).GetField(nameof(WTForm.WTFormActivated), NonPublic | Static).GetValue(null))?.GetInvocationList().Length ?? 0;
 
         [Fact]
         public void String_lookup_picks_the_tool_of_a_duplicate_filter_in_the_tool_search()
