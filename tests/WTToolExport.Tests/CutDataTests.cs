@@ -164,15 +164,18 @@ namespace WTToolExport.Tests
         public void A_marked_part_record_is_copied_once_to_the_related_tools_without_an_equal_record()
         {
             var db = TestDatabase.Shared;
-            db.ExecuteNonQuery("INSERT INTO ToolParts (ToolNr, PartNr, SiteNr) VALUES (9101, 9100, 1), (9102, 9100, 1), (9102, 9100, 2), (9103, 9100, 1), (9104, 9199, 1)");
+            db.ExecuteNonQuery("INSERT INTO ToolParts (ToolNr, PartNr, SiteNr) VALUES (9101, 9100, 1), (9102, 9100, 1), (9102, 9100, 2), (9103, 9100, 1), (9104, 9199, 1), (9105, 9100, 1)");
             NewToolCutData(9102, rem: "own");
             NewToolCutData(9103, vc: 300);
+            var noMaterial = WithValues(new ToolCutData { ToolNr = 9105 });
+            noMaterial.MaterialNr = null;
+            Assert.Equal(1, noMaterial.DBInsert());
             var part = WithValues(new PartCutData { PartId = 9100, Rem = new string('r', 250) });
             Assert.Equal(1, part.DBInsert());
 
             Assert.Equal(0, part.GenerateToolsCutData());
             part.MarkAsSourceForToolsCutData();
-            Assert.Equal(2, part.GenerateToolsCutData());
+            Assert.Equal(3, part.GenerateToolsCutData());
             Assert.Equal(0, part.GenerateToolsCutData());
 
             var copy = new CutDataList(db, 9101, "ToolNr").LoadData().Single();
@@ -181,6 +184,7 @@ namespace WTToolExport.Tests
             Assert.Equal(new string('r', 250) + "; add", copy.Rem);
             Assert.Single(new CutDataList(db, 9102, "ToolNr").LoadData());
             Assert.Equal(2, new CutDataList(db, 9103, "ToolNr").LoadData().Count);
+            Assert.Equal(2, new CutDataList(db, 9105, "ToolNr").LoadData().Count);
             Assert.Empty(new CutDataList(db, 9104, "ToolNr").LoadData());
             Assert.Single(new CutDataList(db, 9100, "PartId").LoadData());
         }

@@ -75,6 +75,12 @@ namespace WTToolExport.Tests
             Assert.True(done.Wait(10000));
             Assert.Equal("SELECT Nr FROM Tools ORDER BY Nr", result.ReqResult.Query);
             Assert.Equal(new long[] { 12, 42, 77 }, result.ReqResult.DT.Rows.Cast<System.Data.DataRow>().Select(r => (long)r["Nr"]));
+
+            // A failing query still completes, with no result.
+            done.Reset();
+            worker.RequestDataAsync("SELECT Nr FROM NoSuchTable");
+            Assert.True(done.Wait(10000));
+            Assert.Null(result.ReqResult);
         }
     }
 }

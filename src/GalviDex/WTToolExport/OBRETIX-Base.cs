@@ -46,10 +46,10 @@ namespace GalviDex.WTToolExport
         /// </summary>
         private void bwLoader_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            DataRequestResult r = e.Result as DataRequestResult;
+            DataRequestResult r = e.Error == null ? e.Result as DataRequestResult : null;
             // Result is null if DoWork threw, since reading e.Result then rethrows the worker's
             // exception; the cast also yields null for any other type.
-            log.Debug("bwLoader: async execution finished, {0} records loaded, raising DataRequestCompleted event", r.DT.Rows.Count);
+            log.Debug("bwLoader: async execution finished, {0} records loaded, raising DataRequestCompleted event", r?.DT.Rows.Count ?? 0);
             this.OnDataRequestCompleted(new DataRequestEventArgs(r));
         }
 

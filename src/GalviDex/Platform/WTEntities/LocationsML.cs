@@ -681,7 +681,8 @@ namespace GalviDex.Platform.WTEntities
 
         public IEnumerable<Location> GetChildren(Location treeValue)
         {
-            return this.Where(loc => loc.UpLocationId == treeValue.LocationId);
+            // A root stored as its own parent is not its own child.
+            return this.Where(loc => loc.UpLocationId == treeValue.LocationId && loc.LocationId != treeValue.LocationId);
         }
     }
     public class LocationsByLocationType : ForeignEntitiesList<SimplestLocation>
