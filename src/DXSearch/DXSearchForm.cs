@@ -106,7 +106,7 @@ namespace DXSearch
         private readonly bool publicChangeAllowed;
         private readonly DXSearchTranslator translator;
         private bool isMdiSwitchingAllowed;
-        private System.ValueTuple<string, string>[] ColumnFilterSources = new System.ValueTuple<string, string>[0];
+        private (string, string)[] ColumnFilterSources = new (string, string)[0];
         private System.Threading.Tasks.Task<WTXResult<List<SearchFilter>>> LoadFiltersTask;
         private bool isFiltersLoadingErrorReported;
         private bool pluginControlsInitialized;
@@ -350,8 +350,8 @@ namespace DXSearch
         /// </summary>
         private async void LoadFiltersAndGenerateMenu() {
             SetupFilterHandlers();
-            GalviDex.Base.WTResult WTResult = await GetFiltersAsync();
-            if (WTResult == GalviDex.Base.WTResult.Success)
+            WTResult loadingFiltersResult = await GetFiltersAsync();
+            if (loadingFiltersResult == WTResult.Success)
             {
                 log.Debug("Filters loaded successfully, generating filters menu");
                 GenerateFilterMenu(Filters);
@@ -391,8 +391,8 @@ namespace DXSearch
                 barItemCaptionEdit.Edit.KeyDown -= captionEditKeyDown;
                 captionEditKeyDown = (buttonEditObject, eventArgs) =>
                 {
-                    // 13 is the key value of Enter; other keys only edit the text.
-                    if (eventArgs.KeyValue != 13)
+                    // Other keys only edit the text.
+                    if (eventArgs.KeyCode != Keys.Enter)
                     {
                         return;
                     }
@@ -577,9 +577,7 @@ namespace DXSearch
                 }
                 catch (System.Exception e)
                 {
-                    GalviDex.Base.WTResult wtres = GalviDex.Base.WTResult.Fail;
-                    string msg = "Error happened when loading DXSearch filters!";
-                    return new WTXResult<List<SearchFilter>>(wtres, msg, e);
+                    return new WTXResult<List<SearchFilter>>(GalviDex.Base.WTResult.Fail, "Error happened when loading DXSearch filters!", e);
                 }
             });
 
@@ -640,7 +638,7 @@ namespace DXSearch
 
             searchGridView.PluginControlsInitialized += (sender, pluginControls) =>
             {
-                foreach (var control in pluginControls.SelectMany(controls => (from c in controls select c)))
+                foreach (var control in pluginControls.SelectMany(controls => controls))
                 {
                     translator.TranslateChildrenInParentControlScope(control);
                 }
@@ -1085,8 +1083,7 @@ namespace DXSearch
 
         private void DisplayCurrentRowCounter(int currentRowIndex)
         {
-            int? value = currentRowIndex;
-            SetTitle(currentRowIndex: value);
+            SetTitle(currentRowIndex: currentRowIndex);
         }
 
         private void SetGridViewTitle(string text)
@@ -1189,8 +1186,7 @@ namespace DXSearch
                 return false;
             }
 
-            var targetElement = targetAccordionElement;
-            if (targetElement.Style != DevExpress.XtraBars.Navigation.ElementStyle.Group)
+            if (targetAccordionElement.Style != DevExpress.XtraBars.Navigation.ElementStyle.Group)
             {
                 return false;
             }
@@ -1200,7 +1196,7 @@ namespace DXSearch
             // leaving a group counts as changing it too.
             return draggedOwnerElement != null
                    && draggedOwnerElement.Style == DevExpress.XtraBars.Navigation.ElementStyle.Group
-                   && GroupChangeAllowed(targetElement)
+                   && GroupChangeAllowed(targetAccordionElement)
                    && GroupChangeAllowed(draggedOwnerElement);
         }
 
