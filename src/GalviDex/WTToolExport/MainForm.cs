@@ -15,7 +15,7 @@ using SearchContext = GalviDex.Base.UI.Search.SearchContext;
 
 namespace GalviDex.WTToolExport
 {
-    [WTLanguageInfo("WTExp")]
+    [WTLanguageInfo(WTToolExportApp.WTTOOLEXPORT_LANG_ID)]
     public class MainMenuForm : WTForm
     {
         static readonly Logger log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
@@ -59,8 +59,7 @@ namespace GalviDex.WTToolExport
             public int Launch(string appPath, string commandLineParams)
             {
                 var appLauncher = new AppLauncher(appPath);
-                var exitCode = appLauncher.LaunchApp(commandLineParams, true);
-                return exitCode;
+                return appLauncher.LaunchApp(commandLineParams, true);
             }
         }
 
@@ -201,10 +200,10 @@ namespace GalviDex.WTToolExport
             InitMainMenuForm(cfg);
         }
 
-        static void EnableSearchControls(Button button, EnterTextBox textBox, bool flag)
+        static void EnableSearchControls(Button button, EnterTextBox textBox, bool enabled)
         {
-            button.Enabled = flag;
-            textBox.Enabled = flag;
+            button.Enabled = enabled;
+            textBox.Enabled = enabled;
         }
 
         /// <summary>
@@ -308,17 +307,15 @@ namespace GalviDex.WTToolExport
         /// </summary>
         private static EntitySearchContext CreateEntitySearchContext(EntitySearchContext searchContext)
         {
-            var originalSearchContext = searchContext;
-            var entitySearchContext = new EntitySearchContext(originalSearchContext.Context,
-                         originalSearchContext.KeyFieldName,
-                         originalSearchContext.DataSourceProvider,
-                         originalSearchContext.ReportTreeLocation,
-                         originalSearchContext.PrintKeyFieldName,
-                         originalSearchContext.IdsToPrintIdsMapper,
+            return new EntitySearchContext(searchContext.Context,
+                         searchContext.KeyFieldName,
+                         searchContext.DataSourceProvider,
+                         searchContext.ReportTreeLocation,
+                         searchContext.PrintKeyFieldName,
+                         searchContext.IdsToPrintIdsMapper,
                          SearchContext.NONE,
-                         originalSearchContext.DataSourceContext,
-                         originalSearchContext.CustomColumnFormats);
-            return entitySearchContext;
+                         searchContext.DataSourceContext,
+                         searchContext.CustomColumnFormats);
         }
 
         protected void DxSearchOnDataChanged(object sender, SearchValueEventArgs<object> e)

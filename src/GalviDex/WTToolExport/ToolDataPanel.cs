@@ -29,23 +29,19 @@ namespace GalviDex.WTToolExport
 		{
 			get
 			{
-				BindingFormat[] bindingFormats = _toolDataBindingFormat;
 				// The array refers to the text boxes, so it can only be built after
 				// InitializeComponent has created them, never in a field initializer.
-				if (bindingFormats == null)
+				if (_toolDataBindingFormat == null)
 				{
-					// Each entry pairs a property name with its text box and uses the "G" format
-					// string with 32767 as the limit. The names must match each box's
+					// Each entry pairs a property name with its text box, with the default format
+					// ("G") and length limit. The names must match each box's
 					// DataPropertyName in InitializeComponent; txtV2 and txtV3 are set to "V2" and
 					// "V3" there but bound here as "v2" and "v3".
-					BindingFormat[] bindingFormats1 = new BindingFormat[] { new BindingFormat("DMC", txtD, null, "G", null, 32767, null, false), new BindingFormat("Da", txtDa, null, "G", null, 32767, null, false), new BindingFormat("RColl", txtDx, null, "G", null, 32767, null, false), new BindingFormat("Dp", txtDp, null, "G", null, 32767, null, false), new BindingFormat("Ds", txtDs, null, "G", null, 32767, null, false), new BindingFormat("Xc", txtXc, null, "G", null, 32767, null, false), new BindingFormat("CWidth", txtB, null, "G", null, 32767, null, false), 
-                        new BindingFormat("CLength", txtLc, null, "G", null, 32767, null, false), new BindingFormat("La", txtLa, null, "G", null, 32767, null, false), new BindingFormat("LColl", txtLx, null, "G", null, 32767, null, false), new BindingFormat("Length", txtLength, null, "G", null, 32767, null, false), new BindingFormat("Width", txtWidth, null, "G", null, 32767, null, false), new BindingFormat("CRadius", txtRadius, null, "G", null, 32767, null, false), new BindingFormat("CMainArc", txtS, null, "G", null, 32767, null, false),
-						new BindingFormat("CArc", txtV1, null, "G", null, 32767, null, false), new BindingFormat("v2", txtV2, null, "G", null, 32767, null, false), new BindingFormat("v3", txtV3, null, "G", null, 32767, null, false), new BindingFormat("p", txtP, null, "G", null, 32767, null, false), new BindingFormat("g", txtG, null, "G", null, 32767, null, false) };
-					BindingFormat[] bindingFormats2 = bindingFormats1;
-					_toolDataBindingFormat = bindingFormats1;
-					bindingFormats = bindingFormats2;
+					_toolDataBindingFormat = new BindingFormat[] { new BindingFormat("DMC", txtD), new BindingFormat("Da", txtDa), new BindingFormat("RColl", txtDx), new BindingFormat("Dp", txtDp), new BindingFormat("Ds", txtDs), new BindingFormat("Xc", txtXc), new BindingFormat("CWidth", txtB), 
+                        new BindingFormat("CLength", txtLc), new BindingFormat("La", txtLa), new BindingFormat("LColl", txtLx), new BindingFormat("Length", txtLength), new BindingFormat("Width", txtWidth), new BindingFormat("CRadius", txtRadius), new BindingFormat("CMainArc", txtS),
+						new BindingFormat("CArc", txtV1), new BindingFormat("v2", txtV2), new BindingFormat("v3", txtV3), new BindingFormat("p", txtP), new BindingFormat("g", txtG) };
 				}
-				return bindingFormats;
+				return _toolDataBindingFormat;
 			}
 		}
 

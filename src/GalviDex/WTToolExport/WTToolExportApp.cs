@@ -20,7 +20,7 @@ namespace GalviDex.WTToolExport
         public const string WTTOOLEXPORT_APP_ID = "WTExp";
         public const string WTTOOLEXPORT_LANG_ID = "WTExp";
 
-        private const string INI_TILE_NAME = "OBRETIX-ToolExport.cfg";
+        private const string INI_FILE_NAME = "OBRETIX-ToolExport.cfg";
 
         private static readonly Logger Log = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
 
@@ -70,7 +70,7 @@ namespace GalviDex.WTToolExport
                     {
                         // Otherwise the file supplies defaults, and any argument that was given
                         // still overrides its value.
-                        Cfg.Load(Path.Combine(WTIO.ApplicationDataRootDirectory, INI_TILE_NAME));
+                        Cfg.Load(Path.Combine(WTIO.ApplicationDataRootDirectory, INI_FILE_NAME));
 
                         if (appArguments.StartMode.Length > 0)
                             Cfg.AvailableStartModes = appArguments.StartMode;
