@@ -33,7 +33,7 @@ namespace GalviDex.Platform.Search
                 return null;
             }
 
-            return (IWTXResultProvider<T>)(object)new EntityKeyProvider(this, context);
+            return (IWTXResultProvider<T>)new EntityKeyProvider(this, context);
         }
 
         /// <summary>

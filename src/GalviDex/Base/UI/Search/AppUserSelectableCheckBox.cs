@@ -46,7 +46,7 @@ namespace GalviDex.Base.UI.Search
         private void Save()
         {
             if (!string.IsNullOrEmpty(SelPropertyName))
-                WTSearchFormBase.AppUserSel.SetFieldOrPropertyValueByName(SelPropertyName, (bool?)(Checked != ReverseLogic));
+                WTSearchFormBase.AppUserSel.SetFieldOrPropertyValueByName(SelPropertyName, Checked != ReverseLogic);
         }
 
         protected override void OnCheckedChanged(EventArgs e)

@@ -98,7 +98,7 @@ namespace GalviDex.Base.UI.Search
             {
                 Criterion?.Set(nr);
                 if (AppUserSelectionOperationsEnabled && !string.IsNullOrEmpty(SelPropertyName))
-                    WTSearchFormBase.AppUserSel.SetFieldOrPropertyValueByName(SelPropertyName, (int?)nr);
+                    WTSearchFormBase.AppUserSel.SetFieldOrPropertyValueByName(SelPropertyName, nr);
             }
             base.OnSelectedValueChanged(e);
         }
