@@ -184,11 +184,11 @@ namespace GalviDex.Platform.WTEntities
         public static bool IsOwnedBy(short? ownerNr, int? ID) {
             if ((null != ownerNr) && (null != ID))
             {
-                short claimedOwnerNr = (short)((int)ownerNr);
+                short claimedOwnerNr = (short)ownerNr;
                 // Nr starts at -32768, so the offset is added back before the division. ID 98304:
                 // (98304 + 32768) / 65536 = 2.
                 int checkedOwnerNr = (short)(((int)ID - short.MinValue) / OwnerNrFactor);
-                return ((int)claimedOwnerNr) == checkedOwnerNr;
+                return claimedOwnerNr == checkedOwnerNr;
             }
             else {
                 return false;

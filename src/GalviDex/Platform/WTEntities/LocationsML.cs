@@ -233,15 +233,13 @@ namespace GalviDex.Platform.WTEntities
                 // TOP 2 is enough to tell zero or one rows from two or more without counting the
                 // whole table.
                 var dt = wtdp.FillDataTable("SELECT TOP 2 LocationId FROM Locations;");
-                var result = dt.Rows.Count < 2;
-                return result;
+                return dt.Rows.Count < 2;
             }
         }
 
         public bool IsUsedInJob()
         {
-            var result = WTDP.ScalarExists($"SELECT TOP 1 LocationId FROM Locations INNER JOIN Jobs ON Locations.LocationId = Jobs.MLocationId WHERE LocationId = {LocationId}");
-            return result;
+            return WTDP.ScalarExists($"SELECT TOP 1 LocationId FROM Locations INNER JOIN Jobs ON Locations.LocationId = Jobs.MLocationId WHERE LocationId = {LocationId}");
         }
 
         public bool IsUsedInOtherLocationsOrHasAssignedPlaces()
