@@ -1038,22 +1038,22 @@ namespace DXSearch
             {
                 var draggedElement = (DevExpress.XtraBars.Navigation.AccordionControlElement)sender;
                 var targetGroup = draggedElement.OwnerElement;
-                var dragggedFilter = GetFilterById((int)draggedElement.Tag);
+                var draggedFilter = GetFilterById((int)draggedElement.Tag);
                 if (targetGroup == accordionElementDefault)
                 {
-                    dragggedFilter.IsDefault = true;
+                    draggedFilter.IsDefault = true;
                 }
                 else if (targetGroup == accordionElementPublic)
                 {
-                    dragggedFilter.IsPublic = true;
+                    draggedFilter.IsPublic = true;
                 }
                 else if (targetGroup == accordionElementPrivate)
                 {
-                    dragggedFilter.IsPrivate = true;
+                    draggedFilter.IsPrivate = true;
                 }
 
                 SearchFilter.ReorderPositions(targetGroup.Elements.Select(el => GetFilterById((int)el.Tag)).ToArray(), (int)targetGroup.Tag);
-                dragggedFilter.DBUpdate();
+                draggedFilter.DBUpdate();
             };
 
             accordionElement.Style = DevExpress.XtraBars.Navigation.ElementStyle.Item;

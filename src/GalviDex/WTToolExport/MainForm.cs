@@ -268,14 +268,14 @@ namespace GalviDex.WTToolExport
         /// </summary>
         private void RunSearchForm(SearchContext searchContext, string searchText)
         {
-            var query = ToolDataList[searchContext];
+            var toolData = ToolDataList[searchContext];
             var runSearch = true;
 
             int id;
-            if (!string.IsNullOrEmpty(searchText) && int.TryParse(searchText, out id) && DatabaseAccessor.IsDataAvailable(WTDataProvider.WTDP, string.Format(query.Query, id)))
+            if (!string.IsNullOrEmpty(searchText) && int.TryParse(searchText, out id) && DatabaseAccessor.IsDataAvailable(WTDataProvider.WTDP, string.Format(toolData.Query, id)))
             {
                 runSearch = false;
-                ProcessSelectedValue(query.Mode, id);
+                ProcessSelectedValue(toolData.Mode, id);
             }
 
 
