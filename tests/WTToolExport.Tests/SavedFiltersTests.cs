@@ -240,14 +240,7 @@ namespace WTToolExport.Tests
             Pump();
         }
 
-        private void Close()
-        {
-            if (form == null) return;
-            form.HideOnClose = false;
-            form.Close();
-            form.Dispose();
-            form = null;
-        }
+        private void Close() => SearchDialogTesting.Close(ref form);
 
         private GridView View => (GridView)AllControls(form).OfType<GridControl>().Single().MainView;
         private Button SaveButton => (Button)form.Controls.Find("btnSave", true).Single();

@@ -86,5 +86,17 @@ namespace WTToolExport.Tests
                 Thread.Sleep(10);
             }
         }
+
+        /// <summary>
+        /// Closes a search dialog for good (a reused dialog only hides on close) and forgets it.
+        /// </summary>
+        public static void Close(ref DXSearchForm form)
+        {
+            if (form == null) return;
+            form.HideOnClose = false;
+            form.Close();
+            form.Dispose();
+            form = null;
+        }
     }
 }

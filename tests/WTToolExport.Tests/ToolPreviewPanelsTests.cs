@@ -53,14 +53,7 @@ namespace WTToolExport.Tests
 
             public SearchContext? RetrieveSearchContext(object dxSearchForm) => (dxSearchForm as DXSearchForm)?.SearchContext;
 
-            public void Close()
-            {
-                if (Form == null) return;
-                Form.HideOnClose = false;
-                Form.Close();
-                Form.Dispose();
-                Form = null;
-            }
+            public void Close() => SearchDialogTesting.Close(ref Form);
         }
 
         private Control Panel => search.Form.Controls.Find("mainPanel", true).Single();
