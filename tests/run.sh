@@ -7,12 +7,13 @@ dotnet build WTToolExport.slnx -nologo -v q -clp:ErrorsOnly
 rm -f out/test-results.xml
 run=(timeout -s KILL 900 mono out/tests/runner/xunit.console.exe out/tests/WTToolExport.Tests.dll -noshadow -xml out/test-results.xml)
 if [ -z "${DISPLAY:-}" ]; then run=(xvfb-run -a "${run[@]}"); fi
-MONO_IOMAP=all FONTCONFIG_FILE="$PWD/out/fonts.conf" "${run[@]}" || true
+export MONO_IOMAP=all FONTCONFIG_FILE="$PWD/out/fonts.conf"
+"${run[@]}" || true
 # Mono's libgdiplus has once aborted in a font finalizer (a native double free) and then hung in its crash
 # reporter; a run that ends without results is run once more.
 if [ ! -f out/test-results.xml ]; then
   echo "The test runner ended without results; running it once more."
-  MONO_IOMAP=all FONTCONFIG_FILE="$PWD/out/fonts.conf" "${run[@]}" || true
+  "${run[@]}" || true
 fi
 python3 - <<'PY'
 import sys, xml.etree.ElementTree as ET
